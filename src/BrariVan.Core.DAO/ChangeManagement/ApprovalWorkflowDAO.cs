@@ -1,0 +1,149 @@
+namespace BrariVan.Core.DAO.ChangeManagement
+{
+    using System;
+	
+	using BrariVan_BOM_ChangeManagement = BrariVan.Core.BOM.ChangeManagement;
+    using BrariVan_DataAccess = BrariVan.Core.DataAccess;
+    using BrariVan_BOM_Security = BrariVan.Core.BOM.Security;
+    using BrariVan_BOM_Accounting = BrariVan.Core.BOM.Accounting;
+
+    /// <summary>
+    /// Summary description for ApprovalWorkflow.
+    /// </summary>
+    public class ApprovalWorkflowDAO : BaseDAO<BrariVan_BOM_ChangeManagement.ApprovalWorkflow>
+    {
+
+        private static ApprovalWorkflowDAO _instance;
+
+        private ApprovalWorkflowDAO()
+        {
+        }
+
+        /// <summary>
+        /// A Singleton
+        /// </summary>
+        public static ApprovalWorkflowDAO Instance()
+        {
+            if (_instance == null)
+            {
+                _instance = new ApprovalWorkflowDAO();
+            }
+            return _instance;
+        }
+        
+        /// <overloads>
+        /// Convert from Info to entries in the database.
+        /// </overloads>
+        /// <summary>
+        /// Convert from <see cref="BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfo">ApprovalWorkflowInfo</see> to entries in the database. 
+        /// </summary>
+        /// <remarks>
+        /// Tie up the entry in the database.
+        /// </remarks>
+        /// <param name="session">a valid database connection</param>
+        /// <param name="info"></param>
+        /// <exception cref="System.ArgumentException">
+        /// Gets thrown when a error happens.
+        /// </exception>
+        public BrariVan_BOM_ChangeManagement.ApprovalWorkflow Convert(BrariVan_DataAccess.DBSession session, BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfo info)
+        {
+            return this.Retrieve(session, info.Id);
+        }
+
+        /// <summary>
+        /// Convert from oid to a Info object
+        /// </summary>
+		/// <exception cref="System.ArgumentException">A argument is null or invalid.</exception>
+		/// <exception cref="BrariVan.Framework.ErrorHandling.BOMInvalidException">Error in mapping the data from the database to the ApprovalWorkflowInfo object</exception>
+        /// <param name="session">a valid database connection</param>
+        /// <param name="id"></param>
+		public BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfo RetrieveInfo(BrariVan_DataAccess.DBSession session, object id) 
+		{			
+			//validation
+			if (session == null)
+			{
+				throw new ArgumentNullException("session");
+			}
+			if (id == null)
+			{
+				throw new ArgumentNullException("id");
+			}
+
+			using (BrariVan_DataAccess.DataAccess myAccess = BrariVan_DataAccess.DataAccessFactory.GetInstance())
+			{
+                return (BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfo)myAccess.RetrieveObject(session, typeof(BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfo), id);
+			}
+		}
+
+        /// <summary>
+        /// Finds all entries in the database and returns objecct collections complete with all children.
+        /// </summary>
+        /// <remarks>
+        /// Be sure to check the returned collection count, if this method returns an empty collection, 
+        /// it means that no items were found in the database. Always check the values of ApprovalWorkflow and it's
+        /// children.
+        /// </remarks>
+        /// <exception cref="System.ArgumentException">Thrown when the DBSession is null</exception>
+        /// <exception cref="BrariVan.Framework.ErrorHandling.BOMInvalidException">Thrown when a BOM exception happens during the retrieval.</exception>
+        /// <param name="session">a valid database connection</param>
+        public BrariVan_BOM_ChangeManagement.ApprovalWorkflowCollection GetAll(BrariVan_DataAccess.DBSession session)
+        {            
+            return new BrariVan_BOM_ChangeManagement.ApprovalWorkflowCollection(Retrieve(session, null));
+        }
+
+        /// <summary>
+        /// Retrieve all the ApprovalWorkflowInfos
+        /// </summary>        
+        /// <exception cref="System.ArgumentException">A argument is null or invalid.</exception>
+		/// <exception cref="BrariVan.Framework.ErrorHandling.BOMInvalidException">Error in mapping the data from the database to the ApprovalWorkflowInfo object</exception>
+        /// <param name="session">a valid database connection</param>
+        public BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfoCollection GetAllInfos(BrariVan_DataAccess.DBSession session)
+        {
+            using (BrariVan_DataAccess.DataAccess myAccess = BrariVan_DataAccess.DataAccessFactory.GetInstance())
+            {
+                return new BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfoCollection(myAccess.RetrieveObjects(session, typeof(BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfo)));
+            }
+        }
+
+        /// <summary>
+        /// Performs a hash based removal of duplicates on an ApprovalWorkflowCollection and returns the collection
+        /// see Operator.Equals
+        /// </summary>
+        /// <param name="collection"></param>
+        /// <returns></returns>
+        public BrariVan_BOM_ChangeManagement.ApprovalWorkflowCollection RemoveDuplicates(BrariVan_BOM_ChangeManagement.ApprovalWorkflowCollection collection)
+        {
+            Iesi.Collections.HashedSet hashedCollection = new Iesi.Collections.HashedSet(collection);
+            BrariVan_BOM_ChangeManagement.ApprovalWorkflowCollection nonDuplicateCollection = new BrariVan_BOM_ChangeManagement.ApprovalWorkflowCollection();
+            
+            foreach (BrariVan_BOM_ChangeManagement.ApprovalWorkflow objectToAdd in hashedCollection)
+            {
+                nonDuplicateCollection.Add(objectToAdd);                
+            }
+            return nonDuplicateCollection;
+        }
+
+        /// <summary>
+        /// Performs a hash based removal of duplicates on an ApprovalWorkflowInfoCollection and returns the collection
+        /// see Operator.Equals
+        /// </summary>
+        /// <param name="collection"></param>
+        /// <returns></returns>
+        public BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfoCollection RemoveDuplicates(BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfoCollection collection)
+        {
+            Iesi.Collections.HashedSet hashedCollection = new Iesi.Collections.HashedSet(collection);
+            BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfoCollection nonDuplicateCollection = new BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfoCollection();
+
+            foreach (BrariVan_BOM_ChangeManagement.ApprovalWorkflowInfo objectToAdd in hashedCollection)
+            {
+                nonDuplicateCollection.Add(objectToAdd);
+            }
+            return nonDuplicateCollection;
+        }
+
+        public override String ToString()
+        {
+            return "ApprovalWorkflowDAO";
+        }        
+    }
+}

@@ -1,0 +1,151 @@
+namespace BrariVan.Core.DAO.ChangeManagement
+{
+    using System;
+	
+	using BrariVan_DAO = BrariVan.Core.DAO;
+	using BrariVan_BOM_Security = BrariVan.Core.BOM.Security;
+	using BrariVan_BOM_ChangeManagement = BrariVan.Core.BOM.ChangeManagement;
+	using BrariVan_Framework_ErrorHandling = BrariVan.Framework.ErrorHandling;
+	using BrariVan_DataAccess = BrariVan.Core.DataAccess;
+	using BrariVan_BOM_Inventory = BrariVan.Core.BOM.Inventory;
+
+    /// <summary>
+    /// Summary description for DecisionStatus.
+    /// </summary>
+    public class DecisionStatusDAO : BaseDAO<BrariVan_BOM_ChangeManagement.DecisionStatus>
+    {
+
+        private static DecisionStatusDAO _instance;
+
+        private DecisionStatusDAO()
+        {
+        }
+
+        /// <summary>
+        /// A Singleton
+        /// </summary>
+        public static DecisionStatusDAO Instance()
+        {
+            if (_instance == null)
+            {
+                _instance = new DecisionStatusDAO();
+            }
+            return _instance;
+        }
+        
+        /// <overloads>
+        /// Convert from Info to entries in the database.
+        /// </overloads>
+        /// <summary>
+        /// Convert from <see cref="BrariVan_BOM_ChangeManagement.DecisionStatusInfo">DecisionStatusInfo</see> to entries in the database. 
+        /// </summary>
+        /// <remarks>
+        /// Tie up the entry in the database.
+        /// </remarks>
+        /// <param name="session">a valid database connection</param>
+        /// <param name="info"></param>
+        /// <exception cref="System.ArgumentException">
+        /// Gets thrown when a error happens.
+        /// </exception>
+        public BrariVan_BOM_ChangeManagement.DecisionStatus Convert(BrariVan_DataAccess.DBSession session, BrariVan_BOM_ChangeManagement.DecisionStatusInfo info)
+        {
+            return this.Retrieve(session, info.Id);
+        }
+
+        /// <summary>
+        /// Convert from oid to a Info object
+        /// </summary>
+		/// <exception cref="System.ArgumentException">A argument is null or invalid.</exception>
+		/// <exception cref="BrariVan.Framework.ErrorHandling.BOMInvalidException">Error in mapping the data from the database to the DecisionStatusInfo object</exception>
+        /// <param name="session">a valid database connection</param>
+        /// <param name="id"></param>
+		public BrariVan_BOM_ChangeManagement.DecisionStatusInfo RetrieveInfo(BrariVan_DataAccess.DBSession session, object id) 
+		{			
+			//validation
+			if (session == null)
+			{
+				throw new ArgumentNullException("session");
+			}
+			if (id == null)
+			{
+				throw new ArgumentNullException("id");
+			}
+
+			using (BrariVan_DataAccess.DataAccess myAccess = BrariVan_DataAccess.DataAccessFactory.GetInstance())
+			{
+                return (BrariVan_BOM_ChangeManagement.DecisionStatusInfo)myAccess.RetrieveObject(session, typeof(BrariVan_BOM_ChangeManagement.DecisionStatusInfo), id);
+			}
+		}
+
+        /// <summary>
+        /// Finds all entries in the database and returns objecct collections complete with all children.
+        /// </summary>
+        /// <remarks>
+        /// Be sure to check the returned collection count, if this method returns an empty collection, 
+        /// it means that no items were found in the database. Always check the values of DecisionStatus and it's
+        /// children.
+        /// </remarks>
+        /// <exception cref="System.ArgumentException">Thrown when the DBSession is null</exception>
+        /// <exception cref="BrariVan.Framework.ErrorHandling.BOMInvalidException">Thrown when a BOM exception happens during the retrieval.</exception>
+        /// <param name="session">a valid database connection</param>
+        public BrariVan_BOM_ChangeManagement.DecisionStatusCollection GetAll(BrariVan_DataAccess.DBSession session)
+        {            
+            return new BrariVan_BOM_ChangeManagement.DecisionStatusCollection(Retrieve(session, null));
+        }
+
+        /// <summary>
+        /// Retrieve all the DecisionStatusInfos
+        /// </summary>        
+        /// <exception cref="System.ArgumentException">A argument is null or invalid.</exception>
+		/// <exception cref="BrariVan.Framework.ErrorHandling.BOMInvalidException">Error in mapping the data from the database to the DecisionStatusInfo object</exception>
+        /// <param name="session">a valid database connection</param>
+        public BrariVan_BOM_ChangeManagement.DecisionStatusInfoCollection GetAllInfos(BrariVan_DataAccess.DBSession session)
+        {
+            using (BrariVan_DataAccess.DataAccess myAccess = BrariVan_DataAccess.DataAccessFactory.GetInstance())
+            {
+                return new BrariVan_BOM_ChangeManagement.DecisionStatusInfoCollection(myAccess.RetrieveObjects(session, typeof(BrariVan_BOM_ChangeManagement.DecisionStatusInfo)));
+            }
+        }
+        
+        /// <summary>
+        /// Performs a hash based removal of duplicates on an DecisionStatusCollection and returns the collection
+        /// see Operator.Equals
+        /// </summary>
+        /// <param name="collection"></param>
+        /// <returns></returns>
+        public BrariVan_BOM_ChangeManagement.DecisionStatusCollection RemoveDuplicates(BrariVan_BOM_ChangeManagement.DecisionStatusCollection collection)
+        {
+            Iesi.Collections.HashedSet hashedCollection = new Iesi.Collections.HashedSet(collection);
+            BrariVan_BOM_ChangeManagement.DecisionStatusCollection nonDuplicateCollection = new BrariVan_BOM_ChangeManagement.DecisionStatusCollection();
+            
+            foreach (BrariVan_BOM_ChangeManagement.DecisionStatus objectToAdd in hashedCollection)
+            {
+                nonDuplicateCollection.Add(objectToAdd);                
+            }
+            return nonDuplicateCollection;
+        }
+
+        /// <summary>
+        /// Performs a hash based removal of duplicates on an DecisionStatusInfoCollection and returns the collection
+        /// see Operator.Equals
+        /// </summary>
+        /// <param name="collection"></param>
+        /// <returns></returns>
+        public BrariVan_BOM_ChangeManagement.DecisionStatusInfoCollection RemoveDuplicates(BrariVan_BOM_ChangeManagement.DecisionStatusInfoCollection collection)
+        {
+            Iesi.Collections.HashedSet hashedCollection = new Iesi.Collections.HashedSet(collection);
+            BrariVan_BOM_ChangeManagement.DecisionStatusInfoCollection nonDuplicateCollection = new BrariVan_BOM_ChangeManagement.DecisionStatusInfoCollection();
+
+            foreach (BrariVan_BOM_ChangeManagement.DecisionStatusInfo objectToAdd in hashedCollection)
+            {
+                nonDuplicateCollection.Add(objectToAdd);
+            }
+            return nonDuplicateCollection;
+        }
+
+        public override String ToString()
+        {
+            return "DecisionStatusDAO";
+        }        
+    }
+}

@@ -1,0 +1,204 @@
+using System.Collections;
+
+using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.DataAccess;
+
+namespace BrariVan.Core.DAO.Administration
+{
+	public class PolicyDAO : BaseDAO<Policy>
+	{
+		private static PolicyDAO _instance;
+
+		private PolicyDAO()
+		{
+		}
+
+		#region Singleton
+
+		public static PolicyDAO Instance()
+		{
+			return _instance ?? (_instance = new PolicyDAO());
+		}
+
+		#endregion Singleton
+
+		public Policy Convert(DBSession session, PolicyInfo info)
+		{
+			return Retrieve(session, info.Id);
+		}
+
+		public PolicyInfo RetrieveInfo(DBSession session, object id)
+		{
+			if (session == null)
+			{
+				throw new System.ArgumentNullException(nameof(session));
+			}
+
+			if (id == null)
+			{
+				throw new System.ArgumentNullException(nameof(id));
+			}
+
+			using (var dataAccessor = DataAccessFactory.GetInstance())
+			{
+				return (PolicyInfo)dataAccessor.RetrieveObject(session, typeof(PolicyInfo), id);
+			}
+		}
+
+		public PolicyCollection GetAll(DBSession session)
+		{
+			return new PolicyCollection(Retrieve(session, null));
+		}
+
+		public PolicyInfoCollection GetAllInfos(DBSession session)
+		{
+			using (var dataAccess = DataAccessFactory.GetInstance())
+			{
+				return new PolicyInfoCollection(dataAccess.RetrieveObjects(session, typeof(PolicyInfo)));
+			}
+		}
+
+		public Policy GetDefault(DBSession session)
+		{
+			var arrayList = new ArrayList();
+			return Get(session, "Policy.GetDefault", arrayList);
+		}
+
+		public Policy GetById(DBSession session, int id)
+		{
+			var arrayList = new ArrayList();
+			var parameter = new NamedParameter("id", id);
+			arrayList.Add(parameter);
+
+			return Get(session, "Policy.GetById", arrayList);
+		}
+
+		public Policy Get(DBSession session, string name)
+		{
+			var arrayList = new ArrayList();
+			var parameter = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
+			arrayList.Add(parameter);
+
+			return Get(session, "Policy.GetByName", arrayList);
+		}
+
+		/// <summary>
+		/// Gets all public policies.
+		/// </summary>
+		/// <param name="session">The session.</param>
+		/// <returns>PolicyCollection</returns>
+		public PolicyCollection GetAllPublic(DBSession session)
+		{
+			var arrayList = new ArrayList();
+			return new PolicyCollection(Find(session, "Policy.GetAllPublic", arrayList));
+		}
+
+		/// <summary>
+		/// Gets the policies by name.
+		/// </summary>
+		/// <param name="session">The session.</param>
+		/// <param name="name">The name.</param>
+		/// <returns>PolicyCollection</returns>
+		public PolicyCollection GetPoliciesByName(DBSession session, string name)
+		{
+			var arrayList = new ArrayList();
+			var parameter = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
+			arrayList.Add(parameter);
+
+			return new PolicyCollection(Find(session, "Policy.GetPoliciesByName", arrayList));
+		}
+
+		public PolicyInfo GetDefaultInfo(DBSession session)
+		{
+			var arrayList = new ArrayList();
+			var result = Find(session, "PolicyInfo.GetDefault", arrayList);
+
+			if (result.Count == 0)
+			{
+				throw new ObjectNotFoundException(DataAccessErrorCode.NoObjectFoundError, result.Count);
+			}
+
+			if (result.Count > 1)
+			{
+				throw new MultipleObjectsFoundException(DataAccessErrorCode.ExpectedSingleReturnedObjectError, result.Count);
+			}
+
+			return (PolicyInfo)result[0];
+		}
+
+		public PolicyInfo GetInfo(DBSession session, string name)
+		{
+			var arrayList = new ArrayList();
+			var parameter = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
+			arrayList.Add(parameter);
+
+			var result = Find(session, "PolicyInfo.GetByName", arrayList);
+
+			if (result.Count == 0)
+			{
+				throw new ObjectNotFoundException(DataAccessErrorCode.NoObjectFoundError, result.Count);
+			}
+
+			if (result.Count > 1)
+			{
+				throw new MultipleObjectsFoundException(DataAccessErrorCode.ExpectedSingleReturnedObjectError, result.Count);
+			}
+
+			return (PolicyInfo)result[0];
+		}
+
+		/// <summary>
+		/// Gets all public policy infos.
+		/// </summary>
+		/// <param name="session">The session.</param>
+		/// <returns>PolicyInfoCollection</returns>
+		public PolicyInfoCollection GetAllPublicInfos(DBSession session)
+		{
+			var arrayList = new ArrayList();
+			return new PolicyInfoCollection(Find(session, "PolicyInfo.GetAllPublic", arrayList));
+		}
+
+		/// <summary>
+		/// Gets the policy infos by name.
+		/// </summary>
+		/// <param name="session">The session.</param>
+		/// <param name="name">The name.</param>
+		/// <returns>PolicyInfoCollection</returns>
+		public PolicyInfoCollection GetPolicyInfosByName(DBSession session, string name)
+		{
+			var arrayList = new ArrayList();
+			var parameter = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
+			arrayList.Add(parameter);
+
+			return new PolicyInfoCollection(Find(session, "PolicyInfo.GetPoliciesByName", arrayList));
+		}
+
+		public PolicyCollection RemoveDuplicates(PolicyCollection collection)
+		{
+			var set = new Iesi.Collections.HashedSet(collection);
+			var result = new PolicyCollection();
+			foreach (Policy department in set)
+			{
+				result.Add(department);
+			}
+			return result;
+		}
+
+		public PolicyInfoCollection RemoveDuplicates(PolicyInfoCollection collection)
+		{
+			var set = new Iesi.Collections.HashedSet(collection);
+			var result = new PolicyInfoCollection();
+			foreach (PolicyInfo department in set)
+			{
+				result.Add(department);
+			}
+			return result;
+		}
+
+		public override string ToString()
+		{
+			return "PolicyDAO";
+		}
+	}
+}
