@@ -3,6 +3,7 @@ using System.Collections;
 
 using NHibernate.Mapping;
 
+using BrariVan.Core.BOM;
 using BrariVan.Core.DataAccess;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Utility.Common;
