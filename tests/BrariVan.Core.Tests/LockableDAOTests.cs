@@ -100,8 +100,9 @@ namespace BrariVan.Core.Tests
 					Assert.Empty(failed);
 					Assert.All(ids, id => Assert.Equal("FIRST", Dao.Retrieve(second, id).LockedBy));
 
-					Assert.Equal(new[] { ids[0] }, Dao.BatchLock(second, new IdCollection { ids[0] }));
-					Assert.Equal(new[] { ids[4] }, Dao.BatchUnlock(second, new IdCollection { ids[4] }));
+					Dao.BatchLock(second, ids, out failed);
+					Assert.Equal(ids, failed.OrderBy(i => i));
+					Assert.Equal(new[] { ids[3], ids[4] }, Dao.BatchUnlock(second, new IdCollection { ids[3], ids[4] }).OrderBy(i => i));
 
 					Dao.BatchUnlock(first, new IdCollection(ids.Take(4)), out failed);
 					Assert.Empty(failed);
@@ -130,7 +131,7 @@ namespace BrariVan.Core.Tests
 				{
 					bool bySelf;
 					Assert.False(Dao.Lock(session, ids[0], out bySelf));
-					Assert.Equal(ids, Dao.BatchLock(session, ids));
+					Assert.Equal(ids, Dao.BatchLock(session, ids).OrderBy(i => i));
 				}
 				finally
 				{

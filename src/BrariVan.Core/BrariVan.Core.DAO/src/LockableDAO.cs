@@ -343,11 +343,9 @@ namespace BrariVan.Core.DAO
                 // verify that the lock actually allowed
                 try
                 {
-                    int? failedToLockItemId;
-                    failedToLockItemId = dataAccess.ExecuteSQLQueryAsUniqueResult<int?>(session, couldNotLockQuery);
-                    if (failedToLockItemId.HasValue)
+                    foreach (object failedToLockItemId in dataAccess.ExecuteSQLQueryAsCollection(session, couldNotLockQuery))
                     {
-                        failedToLock.Add(failedToLockItemId.Value);
+                        failedToLock.Add(System.Convert.ToInt32(failedToLockItemId));
                     }
                 }
                 catch (Exception ex)
@@ -420,11 +418,9 @@ namespace BrariVan.Core.DAO
                 // verify that the unlock actually worked
                 try
                 {
-                    int? failedToUnlockItemId;
-                    failedToUnlockItemId = dataAccess.ExecuteSQLQueryAsUniqueResult<int?>(session, couldNotUnlockQuery);
-                    if (failedToUnlockItemId.HasValue)
+                    foreach (object failedToUnlockItemId in dataAccess.ExecuteSQLQueryAsCollection(session, couldNotUnlockQuery))
                     {
-                        failedToUnlock.Add(failedToUnlockItemId.Value);
+                        failedToUnlock.Add(System.Convert.ToInt32(failedToUnlockItemId));
                     }
                 }
                 catch (Exception ex)
