@@ -46,7 +46,7 @@ namespace BrariVan.Core.DAO.Administration
             if (session == null) throw new ArgumentNullException("session");
             if (id == null) throw new ArgumentNullException("id");
             UserLookup3Info info2Return;
-            using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                 info2Return = (UserLookup3Info)dataAccess.RetrieveObject(session, typeof(UserLookup3Info), id);
             return info2Return;
         } // RetrieveInfo
@@ -69,7 +69,7 @@ namespace BrariVan.Core.DAO.Administration
         public UserLookup3InfoCollection GetAllInfos(DBSession session)
         {
             UserLookup3InfoCollection collection2Return;
-            using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                 collection2Return = new UserLookup3InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup3Info)));
 
             return collection2Return;

@@ -46,7 +46,7 @@ namespace BrariVan.Core.DAO.Administration
             if (session == null) throw new ArgumentNullException("session");
             if (id == null) throw new ArgumentNullException("id");
             UserLookup4Info info2Return;
-            using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                 info2Return = (UserLookup4Info)dataAccess.RetrieveObject(session, typeof(UserLookup4Info), id);
             return info2Return;
         } // RetrieveInfo
@@ -69,7 +69,7 @@ namespace BrariVan.Core.DAO.Administration
         public UserLookup4InfoCollection GetAllInfos(DBSession session)
         {
             UserLookup4InfoCollection collection2Return;
-            using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                 collection2Return = new UserLookup4InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup4Info)));
 
             return collection2Return;

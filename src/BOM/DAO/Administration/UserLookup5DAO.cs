@@ -46,7 +46,7 @@ namespace BrariVan.Core.DAO.Administration
             if (session == null) throw new ArgumentNullException("session");
             if (id == null) throw new ArgumentNullException("id");
             UserLookup5Info info2Return;
-            using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                 info2Return = (UserLookup5Info)dataAccess.RetrieveObject(session, typeof(UserLookup5Info), id);
             return info2Return;
         } // RetrieveInfo
@@ -69,7 +69,7 @@ namespace BrariVan.Core.DAO.Administration
         public UserLookup5InfoCollection GetAllInfos(DBSession session)
         {
             UserLookup5InfoCollection collection2Return;
-            using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                 collection2Return = new UserLookup5InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup5Info)));
 
             return collection2Return;

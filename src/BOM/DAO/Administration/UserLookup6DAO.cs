@@ -46,7 +46,7 @@ namespace BrariVan.Core.DAO.Administration
             if (session == null) throw new ArgumentNullException("session");
             if (id == null) throw new ArgumentNullException("id");
             UserLookup6Info info2Return;
-            using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                 info2Return = (UserLookup6Info)dataAccess.RetrieveObject(session, typeof(UserLookup6Info), id);
             return info2Return;
         } // RetrieveInfo
@@ -69,7 +69,7 @@ namespace BrariVan.Core.DAO.Administration
         public UserLookup6InfoCollection GetAllInfos(DBSession session)
         {
             UserLookup6InfoCollection collection2Return;
-            using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                 collection2Return = new UserLookup6InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup6Info)));
 
             return collection2Return;

@@ -46,7 +46,7 @@ namespace BrariVan.Core.DAO.Administration
             if (session == null) throw new ArgumentNullException("session");
             if (id == null) throw new ArgumentNullException("id");
             UserLookup7Info info2Return;
-            using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                 info2Return = (UserLookup7Info)dataAccess.RetrieveObject(session, typeof(UserLookup7Info), id);
             return info2Return;
         } // RetrieveInfo
@@ -69,7 +69,7 @@ namespace BrariVan.Core.DAO.Administration
         public UserLookup7InfoCollection GetAllInfos(DBSession session)
         {
             UserLookup7InfoCollection collection2Return;
-            using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
                 collection2Return = new UserLookup7InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup7Info)));
 
             return collection2Return;
