@@ -19,9 +19,23 @@ namespace BrariVan.Core.BOM.Administration
 		public virtual LicenseTypeValue Value { get; set; }
 	}
 
+	/// <summary>
+	/// The read-only view of a <see cref="LicenseType"/>.
+	/// </summary>
+	public class LicenseTypeInfo : BusinessObject
+	{
+		public virtual LicenseTypeValue Value { get; set; }
+	}
+
 	public class LicenseTypeCollection : BOMCollection<LicenseType>
 	{
 		public LicenseTypeCollection() { }
 		public LicenseTypeCollection(IList list) : base(list) { }
+	}
+
+	public class LicenseTypeInfoCollection : BOMCollection<LicenseTypeInfo>
+	{
+		public LicenseTypeInfoCollection() { }
+		public LicenseTypeInfoCollection(IList list) : base(list) { }
 	}
 }
