@@ -34,7 +34,7 @@ namespace BrariVan.Core.Tests
 		/// <summary>
 		/// The open or the closed status, made if missing.
 		/// </summary>
-		private static WorkOrderStatus Root(DBSession session, bool closed)
+		internal static WorkOrderStatus Root(DBSession session, bool closed)
 		{
 			WorkOrderStatusDAO dao = WorkOrderStatusDAO.Instance();
 			try

@@ -36,7 +36,7 @@ namespace BrariVan.Core.DAO.HelpDesk
                 throw new ArgumentNullException("id");
 
 			EmailMonitorAddressInfo info = null;
-			using ( DataAccess da = DataAccessFactory.GetInstance() ) 
+			using ( DataAccess.DataAccess da = DataAccessFactory.GetInstance() ) 
 			{
 				info = (EmailMonitorAddressInfo)da.RetrieveObject(session, typeof(EmailMonitorAddressInfo), id);
 			}
@@ -52,7 +52,7 @@ namespace BrariVan.Core.DAO.HelpDesk
 		public EmailMonitorAddressInfoCollection GetAllInfos(DBSession session)
 		{
 			EmailMonitorAddressInfoCollection infos = null;
-			using (DataAccess da = DataAccessFactory.GetInstance())
+			using (DataAccess.DataAccess da = DataAccessFactory.GetInstance())
 			{
 				infos = new EmailMonitorAddressInfoCollection(da.RetrieveObjects(session, typeof(EmailMonitorAddressInfo)));
 			}
