@@ -3,7 +3,6 @@ using System;
 using NHibernate;
 using NHibernate.Type;
 
-using System.Data.SqlClient;
 using System.Collections;
 using System.Collections.Generic;
 
