@@ -60,7 +60,7 @@ namespace BrariVan.Core.Tests
 			}
 		}
 
-		private static int[] Ids(System.Collections.Generic.IEnumerable<BusinessObject> objects)
+		public static int[] Ids(System.Collections.Generic.IEnumerable<BusinessObject> objects)
 		{
 			return objects.Select(o => o.Id).OrderBy(i => i).ToArray();
 		}

@@ -3,7 +3,7 @@ using System.Collections;
 namespace BrariVan.Core.BOM.Inventory
 {
 	/// <summary>
-	/// A file that an audit found on an asset, with its licence status.
+	/// An installation of a file on an asset, as audits found it, with its licence status; active while the file is still there.
 	/// </summary>
 	public class AuditedFile : BusinessObject
 	{
@@ -12,11 +12,26 @@ namespace BrariVan.Core.BOM.Inventory
 		public virtual File File { get; set; }
 
 		public virtual SoftwareStatusType SoftwareStatusType { get; set; }
+
+		public virtual bool Active { get; set; }
+	}
+
+	/// <summary>
+	/// The read-only view of a <see cref="AuditedFile"/>.
+	/// </summary>
+	public class AuditedFileInfo : BusinessObject
+	{
 	}
 
 	public class AuditedFileCollection : BOMCollection<AuditedFile>
 	{
 		public AuditedFileCollection() { }
 		public AuditedFileCollection(IList list) : base(list) { }
+	}
+
+	public class AuditedFileInfoCollection : BOMCollection<AuditedFileInfo>
+	{
+		public AuditedFileInfoCollection() { }
+		public AuditedFileInfoCollection(IList list) : base(list) { }
 	}
 }
