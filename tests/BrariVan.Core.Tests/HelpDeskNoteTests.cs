@@ -1,6 +1,7 @@
 using System.Linq;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Notification;
 using BrariVan.Core.DAO.HelpDesk;
 using BrariVan.Core.DataAccess;
 using Xunit;
@@ -23,10 +24,10 @@ namespace BrariVan.Core.Tests
 			using (DBSession other = new DBSession())
 			{
 				Incident incident = Save(session, new Incident());
-				TechnicianWorkOrderNote tech = Save(session, new TechnicianWorkOrderNote { WorkOrder = incident, QueuedMessageId = 5 });
+				TechnicianWorkOrderNote tech = Save(session, new TechnicianWorkOrderNote { WorkOrder = incident, QueuedMessage = Save(session, new QueuedMessage()) });
 				ResolutionWorkOrderNote resolution = Save(session, new ResolutionWorkOrderNote { WorkOrder = incident });
 				IssueDescriptionWorkOrderNote issue = Save(session, new IssueDescriptionWorkOrderNote { WorkOrder = incident });
-				EmailMessageWorkOrderNote email = Save(session, new EmailMessageWorkOrderNote { WorkOrder = incident, QueuedMessageId = 6 });
+				EmailMessageWorkOrderNote email = Save(session, new EmailMessageWorkOrderNote { WorkOrder = incident, QueuedMessage = Save(session, new QueuedMessage()) });
 
 				WorkOrderNoteDAO dao = WorkOrderNoteDAO.Instance();
 				DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize = 2;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Linq;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Inventory;
 using BrariVan.Core.BOM.View;
 using BrariVan.Core.DAO;
 using BrariVan.Core.DAO.HelpDesk;
@@ -329,15 +330,33 @@ namespace BrariVan.Core.Tests
 		}
 
 		[Fact]
+		public void AutoLogEntriesByWorkOrder()
+		{
+			WorkOrderAutoLogEntryDAO dao = WorkOrderAutoLogEntryDAO.Instance();
+			using (DBSession session = new DBSession())
+			using (DBSession other = new DBSession())
+			{
+				Incident incident = Save(session, new Incident());
+				WorkOrderAutoLogEntry entry = Save(session, new WorkOrderAutoLogEntry { WorkOrder = incident });
+				Save(session, new WorkOrderAutoLogEntry { WorkOrder = Save(session, new Incident()) });
+				Save(session, new AssetAutoLogEntry());
+				session.Session.Flush();
+				Assert.Equal(new[] { entry.Id }, dao.GetByWorkOrderId(session, incident.Id).Select(e => e.Id));
+				Assert.All(dao.GetAll(session), e => Assert.IsType<WorkOrderAutoLogEntry>(e));
+				Assert.Single(dao.RemoveDuplicates(new WorkOrderAutoLogEntryCollection { entry, dao.Retrieve(other, entry.Id) }));
+			}
+		}
+
+		[Fact]
 		public void WorkOrderAssets()
 		{
 			WorkOrderAssetInfoDAO dao = WorkOrderAssetInfoDAO.Instance();
 			using (DBSession session = new DBSession())
 			using (DBSession other = new DBSession())
 			{
-				WorkOrderAssetInfo link = new WorkOrderAssetInfo { WorkOrder = Save(session, new Incident()), AssetId = 7 };
+				WorkOrderAssetInfo link = new WorkOrderAssetInfo { WorkOrder = Save(session, new Incident()), Asset = Save(session, new Asset()) };
 				dao.Create(session, link);
-				Assert.Contains(dao.GetAll(session), l => l.Id == link.Id && l.AssetId == 7);
+				Assert.Contains(dao.GetAll(session), l => l.Id == link.Id && l.Asset.Id == link.Asset.Id);
 				Assert.Single(dao.RemoveDuplicates(new WorkOrderAssetInfoCollection { link, dao.Retrieve(other, link.Id) }));
 			}
 		}

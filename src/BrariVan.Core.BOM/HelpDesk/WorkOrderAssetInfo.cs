@@ -1,4 +1,5 @@
 using System.Collections;
+using BrariVan.Core.BOM.Inventory;
 
 namespace BrariVan.Core.BOM.HelpDesk
 {
@@ -9,7 +10,7 @@ namespace BrariVan.Core.BOM.HelpDesk
 	{
 		public virtual WorkOrder WorkOrder { get; set; }
 
-		public virtual int AssetId { get; set; }
+		public virtual Asset Asset { get; set; }
 	}
 
 	public class WorkOrderAssetInfoCollection : BOMCollection<WorkOrderAssetInfo>

@@ -1,15 +1,16 @@
 using System.Collections;
+using BrariVan.Core.BOM.Notification;
 
 namespace BrariVan.Core.BOM.HelpDesk
 {
 	/// <summary>
-	/// A note on a work order; QueuedMessageId is the queued notification message that sends it, if any.
+	/// A note on a work order, with the queued notification message that sends it, if any.
 	/// </summary>
 	public class WorkOrderNote : BusinessObject
 	{
 		public virtual WorkOrder WorkOrder { get; set; }
 
-		public virtual int? QueuedMessageId { get; set; }
+		public virtual QueuedMessage QueuedMessage { get; set; }
 	}
 
 	/// <summary>
