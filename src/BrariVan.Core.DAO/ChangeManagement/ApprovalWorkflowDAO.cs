@@ -4,8 +4,6 @@ namespace BrariVan.Core.DAO.ChangeManagement
 	
 	using BrariVan_BOM_ChangeManagement = BrariVan.Core.BOM.ChangeManagement;
     using BrariVan_DataAccess = BrariVan.Core.DataAccess;
-    using BrariVan_BOM_Security = BrariVan.Core.BOM.Security;
-    using BrariVan_BOM_Accounting = BrariVan.Core.BOM.Accounting;
 
     /// <summary>
     /// Summary description for ApprovalWorkflow.

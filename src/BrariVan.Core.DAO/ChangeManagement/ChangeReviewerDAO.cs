@@ -4,11 +4,9 @@ namespace BrariVan.Core.DAO.ChangeManagement
     using System.Collections;
 	
 	using BrariVan_DAO = BrariVan.Core.DAO;
-	using BrariVan_BOM_Security = BrariVan.Core.BOM.Security;
 	using BrariVan_BOM_ChangeManagement = BrariVan.Core.BOM.ChangeManagement;
 	using BrariVan_Framework_ErrorHandling = BrariVan.Framework.ErrorHandling;
 	using BrariVan_DataAccess = BrariVan.Core.DataAccess;
-	using BrariVan_BOM_Inventory = BrariVan.Core.BOM.Inventory;
 
     /// <summary>
     /// Summary description for ChangeReviewer.
