@@ -7,6 +7,7 @@ namespace BrariVan.Core.DAO.ChangeManagement
 	using BrariVan_Framework_ErrorHandling = BrariVan.Framework.ErrorHandling;
 	using BrariVan_DAO = BrariVan.Core.DAO;
 	using BrariVan_DataAccess = BrariVan.Core.DataAccess;
+	using BrariVan_BOM_Inventory = BrariVan.Core.BOM.Inventory;
 
     /// <summary>
     /// Summary description for ChangeManagementPolicy.

@@ -6,6 +6,7 @@ namespace BrariVan.Core.DAO.ChangeManagement
 	using BrariVan_BOM_ChangeManagement = BrariVan.Core.BOM.ChangeManagement;
 	using BrariVan_Framework_ErrorHandling = BrariVan.Framework.ErrorHandling;
 	using BrariVan_DataAccess = BrariVan.Core.DataAccess;
+	using BrariVan_BOM_Inventory = BrariVan.Core.BOM.Inventory;
 
     /// <summary>
     /// Summary description for DecisionNote.
