@@ -33,7 +33,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
 				throw new ArgumentNullException("session");
 			if (null == id)
 				throw new ArgumentNullException("id");
-			using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+			using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
 			{
 				return (AssociatedFileInfo)dataAccess.RetrieveObject(session, typeof(AssociatedFileInfo), id);
 			}
@@ -44,7 +44,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     }
     public AssociatedFileInfoCollection GetAllInfos(DBSession session)
     {      
-      using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+      using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
       {
         return new AssociatedFileInfoCollection(dataAccess.RetrieveObjects(session, typeof(AssociatedFileInfo)));
       }
@@ -59,7 +59,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
       AssociatedFileCollection results = new AssociatedFileCollection();
 
       int curIndex = 0;
-      int max = DataAccess.ConfigurationManager.General.SQLInClauseBatchSize;
+      int max = DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize;
       while (curIndex < uniqueIds.Count)
       {
         int count = Math.Min(max, uniqueIds.Count - curIndex);

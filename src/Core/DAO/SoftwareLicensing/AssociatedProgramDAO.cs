@@ -33,7 +33,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
 				throw new ArgumentNullException("session");
 			if (null == id)
 				throw new ArgumentNullException("id");
-			using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+			using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
 			{
 				return (AssociatedProgramInfo)dataAccess.RetrieveObject(session, typeof(AssociatedProgramInfo), id);
 			}
@@ -44,7 +44,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     }
     public AssociatedProgramInfoCollection GetAllInfos(DBSession session)
     {      
-      using (DataAccess dataAccess = DataAccessFactory.GetInstance())
+      using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
       {
         return new AssociatedProgramInfoCollection(dataAccess.RetrieveObjects(session, typeof(AssociatedProgramInfo)));
       }
@@ -59,7 +59,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
       AssociatedProgramCollection results = new AssociatedProgramCollection();
 
       int curIndex = 0;
-      int max = DataAccess.ConfigurationManager.General.SQLInClauseBatchSize;
+      int max = DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize;
       while (curIndex < uniqueIds.Count)
       {
         int count = Math.Min(max, uniqueIds.Count - curIndex);

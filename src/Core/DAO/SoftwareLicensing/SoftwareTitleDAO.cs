@@ -6,7 +6,6 @@ using NHibernate;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
-using BrariVan.Core.DataAccess.Exceptions;
 #endregion
 
 namespace BrariVan.Core.DAO.SoftwareLicensing
