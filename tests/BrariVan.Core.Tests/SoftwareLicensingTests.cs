@@ -127,7 +127,7 @@ namespace BrariVan.Core.Tests
 				SoftwareTitle t1 = Title(s), t2 = Title(s), t3 = Title(s);
 				PurchaseOrder po = new PurchaseOrder { PurchaseOrderNumber = TestSupport.Unique("po") };
 				Save(s, po, new PurchaseOrder { PurchaseOrderNumber = po.PurchaseOrderNumber + "x" });
-				DateTime day = new DateTime(2090, 1, 1).AddDays(new Random().Next(10000) * 50);
+				DateTime day = new DateTime(2090, 1, 1);
 				SoftwareLicense l1 = new SoftwareLicense { SoftwareTitle = t1, ExpirationDate = day.AddDays(-10), PurchaseOrder = po };
 				SoftwareLicense l2 = new SoftwareLicense { SoftwareTitle = t1, ExpirationDate = day.AddDays(5) };
 				SoftwareLicense l3 = new SoftwareLicense { SoftwareTitle = t2, ExpirationDate = day.AddDays(40) }, l4 = new SoftwareLicense();
