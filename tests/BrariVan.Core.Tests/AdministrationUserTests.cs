@@ -6,6 +6,7 @@ using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.DAO.Administration;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static BrariVan.Core.Tests.TestSupport;
 
 namespace BrariVan.Core.Tests
 {
@@ -25,19 +26,6 @@ namespace BrariVan.Core.Tests
 			where C : BOMCollection<T>, new()
 		{
 			Assert.Equal(new[] { first, other }, removeDuplicates(new C { first, copy, other }));
-		}
-
-		private static void InBatchesOfTwo(Action action)
-		{
-			DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize = 2;
-			try
-			{
-				action();
-			}
-			finally
-			{
-				DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize = 1000;
-			}
 		}
 
 		private static Department NewDepartment(DBSession session, string name, string number)

@@ -5,18 +5,12 @@ using BrariVan.Core.BOM.Notification;
 using BrariVan.Core.DAO.HelpDesk;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static BrariVan.Core.Tests.TestSupport;
 
 namespace BrariVan.Core.Tests
 {
 	public class HelpDeskNoteTests
 	{
-		private static T Save<T>(DBSession session, T o)
-		{
-			session.Session.Save(o);
-			session.Session.Flush();
-			return o;
-		}
-
 		[Fact]
 		public void NotesByIdsQueuedAndKind()
 		{
@@ -30,16 +24,11 @@ namespace BrariVan.Core.Tests
 				EmailMessageWorkOrderNote email = Save(session, new EmailMessageWorkOrderNote { WorkOrder = incident, QueuedMessage = Save(session, new QueuedMessage()) });
 
 				WorkOrderNoteDAO dao = WorkOrderNoteDAO.Instance();
-				DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize = 2;
-				try
+				InBatchesOfTwo(() =>
 				{
 					Assert.Equal(new[] { tech.Id, resolution.Id, email.Id },
 						dao.Get(session, new IdCollection { tech.Id, resolution.Id, email.Id, incident.Id }).Select(n => n.Id).OrderBy(i => i));
-				}
-				finally
-				{
-					DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize = 1000;
-				}
+				});
 				WorkOrderNoteCollection queued = dao.GetQueuedMessageNotes(session);
 				Assert.Contains(queued, n => n.Id == tech.Id);
 				Assert.Contains(queued, n => n.Id == email.Id);

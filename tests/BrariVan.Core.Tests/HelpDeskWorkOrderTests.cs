@@ -10,6 +10,7 @@ using BrariVan.Core.DAO.HelpDesk;
 using BrariVan.Core.DAO.View;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static BrariVan.Core.Tests.TestSupport;
 
 namespace BrariVan.Core.Tests
 {
@@ -24,12 +25,6 @@ namespace BrariVan.Core.Tests
 			public Assignment A1, A2, A3, B1;
 			public IncidentTemplate Tpl, Tpl2;
 			public AssignmentTemplate T1, T2, U1;
-		}
-
-		private static T Save<T>(DBSession session, T o)
-		{
-			session.Session.Save(o);
-			return o;
 		}
 
 		/// <summary>
@@ -80,19 +75,6 @@ namespace BrariVan.Core.Tests
 			return objects.Cast<object>().Select(o => o is BusinessObject b ? b.Id : (int)o).OrderBy(i => i).ToArray();
 		}
 
-		private static void WithBatchSize2(Action action)
-		{
-			DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize = 2;
-			try
-			{
-				action();
-			}
-			finally
-			{
-				DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize = 1000;
-			}
-		}
-
 		[Fact]
 		public void WorkOrderLookUps()
 		{
@@ -109,7 +91,7 @@ namespace BrariVan.Core.Tests
 				Assert.Empty(dao.BatchLock(session, Ids(d.A1, d.A2)));
 				Assert.Empty(dao.BatchLock(other, Ids(d.A3)));
 
-				WithBatchSize2(() =>
+				InBatchesOfTwo(() =>
 				{
 					Assert.Equal(Sorted(Ids(d.A3)), Sorted(dao.GetUnlockableWorkOrderIds(session, all, flagA)));
 					Assert.Equal(Sorted(Ids(d.A1, d.A2)), Sorted(dao.GetWorkOrderIdsLockedByUser(session, all, flagA)));
@@ -194,7 +176,7 @@ namespace BrariVan.Core.Tests
 				Assert.Single(assignmentTemplates.RemoveDuplicates(new AssignmentTemplateInfoCollection { atInfo, assignmentTemplates.RetrieveInfo(other, d.T1.Id) }));
 
 				IncidentTemplateDAO incidentTemplates = IncidentTemplateDAO.Instance();
-				WithBatchSize2(() => Assert.Equal(Sorted(Ids(d.Tpl, d.Tpl2)),
+				InBatchesOfTwo(() => Assert.Equal(Sorted(Ids(d.Tpl, d.Tpl2)),
 					Sorted(incidentTemplates.Find(session, Ids(d.Tpl, d.Tpl2, d.T1, d.Inc)))));
 				Assert.DoesNotContain(incidentTemplates.GetAll(session), t => t.Id == d.T1.Id);
 				Assert.Contains(incidentTemplates.GetAllInfos(session), t => t.Id == d.Tpl.Id);
@@ -323,7 +305,7 @@ namespace BrariVan.Core.Tests
 				WorkOrderPermission[] permissions = new WorkOrder[] { d.Inc, d.Inc2, d.A1, d.B1 }
 					.Select(w => Save(session, new WorkOrderPermission { WorkOrder = w })).ToArray();
 				session.Session.Flush();
-				WithBatchSize2(() => Assert.Equal(Sorted(permissions.Take(3)), Sorted(dao.Get(session, Ids(d.Inc, d.Inc2, d.A1, d.A2)))));
+				InBatchesOfTwo(() => Assert.Equal(Sorted(permissions.Take(3)), Sorted(dao.Get(session, Ids(d.Inc, d.Inc2, d.A1, d.A2)))));
 				Assert.Contains(dao.GetAll(session), p => p.Id == permissions[3].Id);
 				Assert.Single(dao.RemoveDuplicates(new WorkOrderPermissionCollection { permissions[0], dao.Retrieve(other, permissions[0].Id) }));
 			}

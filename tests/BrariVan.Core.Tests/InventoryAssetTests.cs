@@ -12,6 +12,7 @@ using BrariVan.Core.DAO.Inventory;
 using BrariVan.Core.DAO.SystemHealth;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static BrariVan.Core.Tests.TestSupport;
 
 namespace BrariVan.Core.Tests
 {
@@ -115,17 +116,12 @@ namespace BrariVan.Core.Tests
 				Assert.Equal(Ids(new[] { pc, prn }), Ids(dao.GetAllByFileId(s, file.Id)));
 				Assert.Equal(new[] { pc.Id }, dao.GetAllByFileId(s, file2.Id).Select(a => a.Id));
 
-				settings.SQLInClauseBatchSize = 2;
-				try
+				InBatchesOfTwo(() =>
 				{
 					IdCollection ids = new IdCollection { spare.Id, prn.Id, pc.Id, prn.Id };
 					Assert.Equal(new[] { pc.Id }, dao.FindNotSystemTypeChangeableAssetsForAssetList(s, ids));
 					Assert.Equal(new[] { spare.Id, prn.Id }, dao.FindAssetsWithSystemTypeToChangeForAssetList(s, ids, computer.Id).OrderByDescending(i => i));
-				}
-				finally
-				{
-					settings.SQLInClauseBatchSize = 1000;
-				}
+				});
 
 				Infos(s, dao.RetrieveInfo, dao.GetAllInfos, dao.RemoveDuplicates, pc.Id, prn.Id);
 				Assert.Equal(pc.Name, dao.Convert(s, dao.RetrieveInfo(s, pc.Id)).Name);
@@ -177,9 +173,7 @@ namespace BrariVan.Core.Tests
 		public void AssetPermissionsByIdsInBatches()
 		{
 			AssetPermissionDAO dao = AssetPermissionDAO.Instance();
-			GeneralSettings settings = DataAccess.DataAccess.ConfigurationManager.General;
-			settings.SQLInClauseBatchSize = 2;
-			try
+			InBatchesOfTwo(() =>
 			{
 				using (DBSession s = new DBSession())
 				{
@@ -188,11 +182,7 @@ namespace BrariVan.Core.Tests
 					dao.Create(s, new AssetPermission());
 					Assert.Equal(new[] { ids[0], ids[1], third }, Ids(dao.Get(s, new IdCollection { ids[0], third, ids[1], third })));
 				}
-			}
-			finally
-			{
-				settings.SQLInClauseBatchSize = 1000;
-			}
+			});
 		}
 
 		[Fact]

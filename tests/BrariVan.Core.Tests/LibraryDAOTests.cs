@@ -4,6 +4,7 @@ using BrariVan.Core.BOM.Library;
 using BrariVan.Core.DAO.Library;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static BrariVan.Core.Tests.TestSupport;
 
 namespace BrariVan.Core.Tests
 {
@@ -62,9 +63,7 @@ namespace BrariVan.Core.Tests
 		public void ResourceAllocationPermissionsForIds()
 		{
 			ResourceAllocationPermissionDAO dao = ResourceAllocationPermissionDAO.Instance();
-			GeneralSettings settings = DataAccess.DataAccess.ConfigurationManager.General;
-			settings.SQLInClauseBatchSize = 2;
-			try
+			InBatchesOfTwo(() =>
 			{
 				using (DBSession session = new DBSession())
 				using (DBSession other = new DBSession())
@@ -83,11 +82,7 @@ namespace BrariVan.Core.Tests
 					ResourceAllocationPermissionCollection copies = new ResourceAllocationPermissionCollection { permissions[0], dao.Get(other, new IdCollection { permissions[0].Id })[0], permissions[1] };
 					Assert.Equal(new[] { permissions[0].Id, permissions[1].Id }, dao.RemoveDuplicates(copies).Select(p => p.Id));
 				}
-			}
-			finally
-			{
-				settings.SQLInClauseBatchSize = 1000;
-			}
+			});
 		}
 	}
 }

@@ -4,6 +4,7 @@ using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.DAO.HelpDesk;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static BrariVan.Core.Tests.TestSupport;
 
 namespace BrariVan.Core.Tests
 {
@@ -84,9 +85,7 @@ namespace BrariVan.Core.Tests
 		[Fact]
 		public void BatchLockAndUnlockGoInBatches()
 		{
-			GeneralSettings settings = DataAccess.DataAccess.ConfigurationManager.General;
-			settings.SQLInClauseBatchSize = 2;
-			try
+			InBatchesOfTwo(() =>
 			{
 				using (DBSession first = new DBSession())
 				using (DBSession second = new DBSession())
@@ -112,11 +111,7 @@ namespace BrariVan.Core.Tests
 					Assert.Empty(Dao.BatchLock(second, ids));
 					Assert.All(ids, id => Assert.Equal("SECOND", Dao.Retrieve(first, id).LockedBy));
 				}
-			}
-			finally
-			{
-				settings.SQLInClauseBatchSize = 1000;
-			}
+			});
 		}
 
 		[Fact]

@@ -11,18 +11,12 @@ using BrariVan.Core.DAO.HelpDesk;
 using BrariVan.Core.DAO.Rules;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static BrariVan.Core.Tests.TestSupport;
 
 namespace BrariVan.Core.Tests
 {
 	public class RulesChangeManagementTests
 	{
-		private static T Save<T>(DBSession session, T o)
-		{
-			session.Session.Save(o);
-			session.Session.Flush();
-			return o;
-		}
-
 		private static int[] Ids(IEnumerable<BusinessObject> objects)
 		{
 			return objects.Select(o => o.Id).OrderBy(i => i).ToArray();

@@ -13,19 +13,6 @@ namespace BrariVan.Core.Tests
 {
 	public class SoftwareLicensingTests
 	{
-		private static T Batched<T>(Func<T> call)
-		{
-			DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize = 2;
-			try
-			{
-				return call();
-			}
-			finally
-			{
-				DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize = 1000;
-			}
-		}
-
 		private static int[] Sorted(System.Collections.Generic.IEnumerable<int> ids)
 		{
 			return ids.OrderBy(i => i).ToArray();
@@ -141,8 +128,8 @@ namespace BrariVan.Core.Tests
 				Assert.DoesNotContain(expired, x => x.Id == l2.Id || x.Id == l4.Id);
 				Assert.Equal(new[] { l2.Id }, Ids(dao.FindExpiringSoftwareLicenses(s, day, day.AddDays(30))));
 				Assert.Equal(new[] { l1.Id }, Ids(dao.FindByPurchaseOrderNumber(s, po.PurchaseOrderNumber)));
-				Assert.Equal(Sorted(new[] { t1.Id, t2.Id }), Sorted(Batched(() => dao.FindSoftwareTitleIdsForLicenseIds(s, new IdCollection { l1.Id, l2.Id, l3.Id, l4.Id }))));
-				Assert.Equal(Sorted(new[] { l1.Id, l2.Id, l3.Id }), Sorted(Batched(() => dao.FindLicenseIdsForSoftwareTitles(s, new IdCollection { t1.Id, t3.Id, t2.Id }))));
+				Assert.Equal(Sorted(new[] { t1.Id, t2.Id }), Sorted(TestSupport.InBatchesOfTwo(() => dao.FindSoftwareTitleIdsForLicenseIds(s, new IdCollection { l1.Id, l2.Id, l3.Id, l4.Id }))));
+				Assert.Equal(Sorted(new[] { l1.Id, l2.Id, l3.Id }), Sorted(TestSupport.InBatchesOfTwo(() => dao.FindLicenseIdsForSoftwareTitles(s, new IdCollection { t1.Id, t3.Id, t2.Id }))));
 			}
 		}
 
@@ -218,7 +205,7 @@ namespace BrariVan.Core.Tests
 				SoftwareLicensePermission p1 = new SoftwareLicensePermission { SoftwareLicense = l1 }, p2 = new SoftwareLicensePermission { SoftwareLicense = l2 };
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, p1, p2);
 				Save(s, new SoftwareLicensePermission { SoftwareLicense = l3 });
-				Assert.Equal(Ids(new[] { p1, p2 }), Ids(Batched(() => dao.GetPermissionsForIds(s, new IdCollection { l1.Id, l2.Id, l1.Id, -1 }))));
+				Assert.Equal(Ids(new[] { p1, p2 }), Ids(TestSupport.InBatchesOfTwo(() => dao.GetPermissionsForIds(s, new IdCollection { l1.Id, l2.Id, l1.Id, -1 }))));
 			}
 		}
 
@@ -232,7 +219,7 @@ namespace BrariVan.Core.Tests
 				SoftwareTitlePermission p1 = new SoftwareTitlePermission { SoftwareTitle = t1 }, p2 = new SoftwareTitlePermission { SoftwareTitle = t2 };
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, p1, p2);
 				Save(s, new SoftwareTitlePermission { SoftwareTitle = t3 });
-				Assert.Equal(Ids(new[] { p1, p2 }), Ids(Batched(() => dao.GetPermissionsForIds(s, new IdCollection { t1.Id, t2.Id, t1.Id, -1 }))));
+				Assert.Equal(Ids(new[] { p1, p2 }), Ids(TestSupport.InBatchesOfTwo(() => dao.GetPermissionsForIds(s, new IdCollection { t1.Id, t2.Id, t1.Id, -1 }))));
 			}
 		}
 
@@ -249,7 +236,7 @@ namespace BrariVan.Core.Tests
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, a1, a3);
 				Infos(s, dao.RetrieveInfo, dao.GetAllInfos, dao.RemoveDuplicates, a1.Id, a3.Id);
 				Assert.Equal(f1.Id, dao.Convert(s, dao.RetrieveInfo(s, a1.Id)).File.Id);
-				Assert.Equal(Ids(new[] { a1, a3 }), Ids(Batched(() => dao.FindFilesFromIdsThatAreAlreadyAssociated(s, new IdCollection { f1.Id, f2.Id, f3.Id }))));
+				Assert.Equal(Ids(new[] { a1, a3 }), Ids(TestSupport.InBatchesOfTwo(() => dao.FindFilesFromIdsThatAreAlreadyAssociated(s, new IdCollection { f1.Id, f2.Id, f3.Id }))));
 				Assert.Equal(new[] { t2.Id }, Ids(dao.FindTitles(s, f3.Id)));
 			}
 		}
@@ -267,7 +254,7 @@ namespace BrariVan.Core.Tests
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, a1, a3);
 				Infos(s, dao.RetrieveInfo, dao.GetAllInfos, dao.RemoveDuplicates, a1.Id, a3.Id);
 				Assert.Equal(p1.Id, dao.Convert(s, dao.RetrieveInfo(s, a1.Id)).Program.Id);
-				Assert.Equal(Ids(new[] { a1, a3 }), Ids(Batched(() => dao.FindProgramsFromIdsThatAreAlreadyAssociated(s, new IdCollection { p1.Id, p2.Id, p3.Id }))));
+				Assert.Equal(Ids(new[] { a1, a3 }), Ids(TestSupport.InBatchesOfTwo(() => dao.FindProgramsFromIdsThatAreAlreadyAssociated(s, new IdCollection { p1.Id, p2.Id, p3.Id }))));
 				Assert.Equal(new[] { t2.Id }, Ids(dao.FindTitles(s, p3.Id)));
 			}
 		}
@@ -286,8 +273,8 @@ namespace BrariVan.Core.Tests
 				Save(s, new AssociatedAsset { SoftwareLicense = l2, Asset = x });
 				Infos(s, dao.RetrieveInfo, dao.GetAllInfos, dao.RemoveDuplicates, a.Id, b.Id);
 				Assert.Equal(x.Id, dao.Convert(s, dao.RetrieveInfo(s, a.Id)).Asset.Id);
-				Assert.Equal(Sorted(new[] { l1.Id, l2.Id }), Sorted(Batched(() => dao.FindLicenseIdsAssociatedWithAssets(s, new IdCollection { x.Id, y.Id, -1 }))));
-				Assert.Equal(Sorted(new[] { x.Id, z.Id }), Sorted(Batched(() => dao.FindAssetIdsAssociatedWithLicenseIds(s, new IdCollection { l2.Id, l3.Id, -1 }))));
+				Assert.Equal(Sorted(new[] { l1.Id, l2.Id }), Sorted(TestSupport.InBatchesOfTwo(() => dao.FindLicenseIdsAssociatedWithAssets(s, new IdCollection { x.Id, y.Id, -1 }))));
+				Assert.Equal(Sorted(new[] { x.Id, z.Id }), Sorted(TestSupport.InBatchesOfTwo(() => dao.FindAssetIdsAssociatedWithLicenseIds(s, new IdCollection { l2.Id, l3.Id, -1 }))));
 			}
 		}
 
@@ -304,7 +291,7 @@ namespace BrariVan.Core.Tests
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, r1, r3);
 				Infos(s, dao.RetrieveInfo, dao.GetAllInfos, dao.RemoveDuplicates, r1.Id, r3.Id);
 				Assert.Equal(p1.Id, dao.Convert(s, dao.RetrieveInfo(s, r1.Id)).Product.Id);
-				Assert.Equal(Ids(new[] { r1, r3 }), Ids(Batched(() => dao.FindProductsFromIdsThatAreAlreadyAssociated(s, new IdCollection { p1.Id, p2.Id, p3.Id }))));
+				Assert.Equal(Ids(new[] { r1, r3 }), Ids(TestSupport.InBatchesOfTwo(() => dao.FindProductsFromIdsThatAreAlreadyAssociated(s, new IdCollection { p1.Id, p2.Id, p3.Id }))));
 				Assert.Equal(new[] { r1.Id }, Ids(dao.FindProductReceiveRuleFromProductId(s, p1.Id)));
 				Assert.Equal(new[] { t2.Id }, Ids(dao.FindTitles(s, p3.Id).Cast<BusinessObject>()));
 			}

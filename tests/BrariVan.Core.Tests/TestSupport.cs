@@ -32,6 +32,38 @@ namespace BrariVan.Core.Tests
 			return userSession;
 		}
 
+		/// <summary>
+		/// Saves a fixture that the test does not make through a DAO.
+		/// </summary>
+		public static T Save<T>(DBSession session, T o)
+		{
+			session.Session.Save(o);
+			session.Session.Flush();
+			return o;
+		}
+
+		/// <summary>
+		/// Calls with IN lists of two ids at most, so that the DAOs split the ids they get into batches.
+		/// </summary>
+		public static T InBatchesOfTwo<T>(Func<T> call)
+		{
+			GeneralSettings settings = DataAccess.DataAccess.ConfigurationManager.General;
+			settings.SQLInClauseBatchSize = 2;
+			try
+			{
+				return call();
+			}
+			finally
+			{
+				settings.SQLInClauseBatchSize = 1000;
+			}
+		}
+
+		public static void InBatchesOfTwo(Action action)
+		{
+			InBatchesOfTwo(() => { action(); return 0; });
+		}
+
 		public static void Sql(DBSession session, string sql)
 		{
 			session.Session.CreateSQLQuery(sql).ExecuteUpdate();
