@@ -18,54 +18,6 @@ namespace BrariVan.Core.Tests
 {
 	public class InventoryAssetTests
 	{
-		/// <summary>
-		/// Saves plain fixtures on the session.
-		/// </summary>
-		public static void Save(DBSession session, params object[] objects)
-		{
-			foreach (object o in objects)
-			{
-				session.Session.Save(o);
-			}
-			session.Session.Flush();
-		}
-
-		/// <summary>
-		/// Creates two records through the DAO, finds them in GetAll and drops a second copy with RemoveDuplicates.
-		/// </summary>
-		public static int[] AllAndDuplicates<T, C>(DBSession session, BaseDAO<T> dao, Func<DBSession, C> getAll, Func<C, C> removeDuplicates, T first, T second)
-			where T : BusinessObject where C : BOMCollection<T>, new()
-		{
-			int a = (int)dao.Create(session, first), b = (int)dao.Create(session, second);
-			Assert.Equal(2, getAll(session).Count(x => x.Id == a || x.Id == b));
-			using (DBSession other = new DBSession())
-			{
-				C copies = new C { dao.Retrieve(session, a), dao.Retrieve(other, a), dao.Retrieve(session, b) };
-				Assert.Equal(new[] { a, b }, removeDuplicates(copies).Select(x => x.Id));
-			}
-			return new[] { a, b };
-		}
-
-		/// <summary>
-		/// RetrieveInfo, GetAllInfos and RemoveDuplicates of the Info view of two records.
-		/// </summary>
-		public static void Infos<I, C>(DBSession session, Func<DBSession, object, I> retrieveInfo, Func<DBSession, C> getAllInfos, Func<C, C> removeDuplicates, int a, int b)
-			where I : BusinessObject where C : BOMCollection<I>, new()
-		{
-			Assert.Equal(a, retrieveInfo(session, a).Id);
-			Assert.Equal(2, getAllInfos(session).Count(x => x.Id == a || x.Id == b));
-			using (DBSession other = new DBSession())
-			{
-				C copies = new C { retrieveInfo(session, a), retrieveInfo(other, a), retrieveInfo(other, b) };
-				Assert.Equal(new[] { a, b }, removeDuplicates(copies).Select(x => x.Id));
-			}
-		}
-
-		public static int[] Ids(System.Collections.Generic.IEnumerable<BusinessObject> objects)
-		{
-			return objects.Select(o => o.Id).OrderBy(i => i).ToArray();
-		}
-
 		[Fact]
 		public void AssetLookUps()
 		{
@@ -76,7 +28,7 @@ namespace BrariVan.Core.Tests
 				User user = new User(), other = new User();
 				AssetType computer = new AssetType { Name = TestSupport.Unique("pc"), IsComputer = true };
 				AssetType printer = new AssetType { Name = TestSupport.Unique("printer") };
-				Save(s, user, other, computer, printer);
+				SaveAll(s, user, other, computer, printer);
 				int remoteBefore = dao.GetRemoteControlLicensedCount(s);
 				string name = TestSupport.Unique("asset");
 				Asset pc = new Asset { Name = name + "pc", User = user, SystemType = computer, RemoteControlLicensed = true };
@@ -99,7 +51,7 @@ namespace BrariVan.Core.Tests
 				Assert.Equal(remoteBefore + 1, dao.GetRemoteControlLicensedCount(s));
 
 				DateTime now = DateTime.Now;
-				Save(s, new AssetScanEvent { Asset = pc, ScanDate = now.AddDays(-10) }, new AssetScanEvent { Asset = prn, ScanDate = now.AddDays(-10) },
+				SaveAll(s, new AssetScanEvent { Asset = pc, ScanDate = now.AddDays(-10) }, new AssetScanEvent { Asset = prn, ScanDate = now.AddDays(-10) },
 					new AssetScanEvent { Asset = prn, ScanDate = now });
 				AssetCollection missing = dao.GetMissing(s, now.AddDays(-5));
 				Assert.Contains(pc, missing);
@@ -110,7 +62,7 @@ namespace BrariVan.Core.Tests
 				SoftwareStatusType licensed = new SoftwareStatusType { Categorization = SoftwareStatusCategorization.Licensed };
 				SoftwareStatusType unlicensed = new SoftwareStatusType { Categorization = SoftwareStatusCategorization.Unlicensed };
 				AuditedFile onPc = new AuditedFile { Asset = pc, File = file, SoftwareStatusType = licensed };
-				Save(s, file, file2, licensed, unlicensed, onPc, new AuditedFile { Asset = pc, File = file2, SoftwareStatusType = unlicensed },
+				SaveAll(s, file, file2, licensed, unlicensed, onPc, new AuditedFile { Asset = pc, File = file2, SoftwareStatusType = unlicensed },
 					new AuditedFile { Asset = prn, File = file, SoftwareStatusType = licensed }, new Audit { Asset = pc });
 				Assert.Equal(new[] { onPc.Id }, dao.GetFiles(s, pc.Id, SoftwareStatusCategorization.Licensed).Select(f => f.Id));
 				Assert.Equal(Ids(new[] { pc, prn }), Ids(dao.GetAllByFileId(s, file.Id)));
@@ -155,7 +107,7 @@ namespace BrariVan.Core.Tests
 				AssetType root = new AssetType { Name = name }, other = new AssetType { Name = name + "x" };
 				int[] ids = AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, root, other);
 				AssetType child = new AssetType { Name = name, Parent = root }, nephew = new AssetType { Name = name, Parent = other };
-				Save(s, child, nephew);
+				SaveAll(s, child, nephew);
 
 				AssetTypeCollection roots = dao.GetRoots(s);
 				Assert.Contains(root, roots);
@@ -191,7 +143,7 @@ namespace BrariVan.Core.Tests
 			using (DBSession s = new DBSession())
 			{
 				AssetType type = new AssetType { Name = TestSupport.Unique("type") }, otherType = new AssetType();
-				Save(s, type, otherType);
+				SaveAll(s, type, otherType);
 				AssetPropertyDefinitionDAO properties = AssetPropertyDefinitionDAO.Instance();
 				string description = TestSupport.Unique("property");
 				AssetPropertyDefinition definition = new AssetPropertyDefinition { Description = description, AssetType = type };
@@ -235,7 +187,7 @@ namespace BrariVan.Core.Tests
 			using (DBSession s = new DBSession())
 			{
 				Asset asset = new Asset(), other = new Asset();
-				Save(s, asset, other);
+				SaveAll(s, asset, other);
 				AssetAutoLogEntryDAO log = AssetAutoLogEntryDAO.Instance();
 				AssetAutoLogEntry entry = new AssetAutoLogEntry { Asset = asset };
 				AllAndDuplicates(s, log, log.GetAll, log.RemoveDuplicates, entry, new AssetAutoLogEntry { Asset = other });
@@ -257,11 +209,11 @@ namespace BrariVan.Core.Tests
 				AuditType licensed = new AuditType { Licensed = true }, free = new AuditType();
 				AllAndDuplicates(s, types, types.GetAll, types.RemoveDuplicates, licensed, free);
 				Asset asset = new Asset(), other = new Asset();
-				Save(s, asset, other);
+				SaveAll(s, asset, other);
 
 				AuditDAO audits = AuditDAO.Instance();
 				int[] ids = AllAndDuplicates(s, audits, audits.GetAll, audits.RemoveDuplicates, new Audit { Asset = asset, AuditType = licensed }, new Audit { Asset = asset, AuditType = free });
-				Save(s, new Audit { Asset = asset, AuditType = licensed }, new Audit { Asset = other, AuditType = licensed });
+				SaveAll(s, new Audit { Asset = asset, AuditType = licensed }, new Audit { Asset = other, AuditType = licensed });
 				Assert.Equal(3, audits.GetAuditCount(s, asset.Id));
 				Assert.Equal(2, audits.GetLicensedAuditCount(s, asset.Id));
 				Infos(s, audits.RetrieveInfo, audits.GetAllInfos, audits.RemoveDuplicates, ids[0], ids[1]);

@@ -5,7 +5,7 @@ using BrariVan.Core.BOM.Inventory;
 using BrariVan.Core.DAO.Inventory;
 using BrariVan.Core.DataAccess;
 using Xunit;
-using static BrariVan.Core.Tests.InventoryAssetTests;
+using static BrariVan.Core.Tests.TestSupport;
 
 namespace BrariVan.Core.Tests
 {
@@ -46,13 +46,13 @@ namespace BrariVan.Core.Tests
 				Assert.Equal(name, files.Convert(s, files.RetrieveInfo(s, file.Id)).Name);
 
 				Asset asset = new Asset(), asset2 = new Asset();
-				Save(s, asset, asset2);
+				SaveAll(s, asset, asset2);
 				AuditedFileDAO audited = AuditedFileDAO.Instance();
 				AuditedFile active = new AuditedFile { Asset = asset, File = file, SoftwareStatusType = licensed, Active = true };
 				AuditedFile gone = new AuditedFile { Asset = asset2, File = file, SoftwareStatusType = licensed };
 				AuditedFile onThird = new AuditedFile { Asset = asset, File = third, SoftwareStatusType = unlicensed, Active = true };
 				AllAndDuplicates(s, audited, audited.GetAll, audited.RemoveDuplicates, active, gone);
-				Save(s, onThird, new AuditedFile { Asset = asset, File = other, SoftwareStatusType = unlicensed, Active = true });
+				SaveAll(s, onThird, new AuditedFile { Asset = asset, File = other, SoftwareStatusType = unlicensed, Active = true });
 				Infos(s, audited.RetrieveInfo, audited.GetAllInfos, audited.RemoveDuplicates, active.Id, gone.Id);
 				Assert.Equal(file.Id, audited.Convert(s, audited.RetrieveInfo(s, active.Id)).File.Id);
 
@@ -84,7 +84,7 @@ namespace BrariVan.Core.Tests
 				SoftwareStatusType licensed = new SoftwareStatusType { Categorization = SoftwareStatusCategorization.Licensed };
 				SoftwareStatusType unlicensed = new SoftwareStatusType { Categorization = SoftwareStatusCategorization.Unlicensed };
 				Asset asset = new Asset(), asset2 = new Asset();
-				Save(s, licensed, unlicensed, asset, asset2);
+				SaveAll(s, licensed, unlicensed, asset, asset2);
 
 				InstalledSoftwareDAO programs = InstalledSoftwareDAO.Instance();
 				string name = TestSupport.Unique("program");
@@ -101,7 +101,7 @@ namespace BrariVan.Core.Tests
 				AuditedSoftware gone = new AuditedSoftware { Asset = asset2, Program = program, SoftwareStatusType = unlicensed };
 				AuditedSoftware onThird = new AuditedSoftware { Asset = asset, Program = third, SoftwareStatusType = unlicensed, Active = true };
 				AllAndDuplicates(s, audited, audited.GetAll, audited.RemoveDuplicates, active, gone);
-				Save(s, onThird, new AuditedSoftware { Asset = asset, Program = other, SoftwareStatusType = licensed, Active = true });
+				SaveAll(s, onThird, new AuditedSoftware { Asset = asset, Program = other, SoftwareStatusType = licensed, Active = true });
 				Infos(s, audited.RetrieveInfo, audited.GetAllInfos, audited.RemoveDuplicates, active.Id, gone.Id);
 				Assert.Equal(program.Id, audited.Convert(s, audited.RetrieveInfo(s, active.Id)).Program.Id);
 
@@ -154,7 +154,7 @@ namespace BrariVan.Core.Tests
 				ItemDAO items = ItemDAO.Instance();
 				string serial = TestSupport.Unique("serial");
 				Product lonely = new Product { Description = TestSupport.Unique("product") };
-				Save(s, lonely);
+				SaveAll(s, lonely);
 				Item item = new Item { SerialNumber = serial, Product = product }, item2 = new Item { SerialNumber = serial + "2", Product = product };
 				AllAndDuplicates(s, items, items.GetAll, items.RemoveDuplicates, item, item2);
 				items.Create(s, new Item { SerialNumber = serial, Product = lonely });

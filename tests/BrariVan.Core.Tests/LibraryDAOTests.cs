@@ -14,7 +14,7 @@ namespace BrariVan.Core.Tests
 		public void ResourceAllocationInfos()
 		{
 			ResourceAllocationDAO dao = ResourceAllocationDAO.Instance();
-			int[] ids = GetAllCheck.Run(dao, () => new ResourceAllocation(), dao.GetAll, dao.RemoveDuplicates);
+			int[] ids = TestSupport.AllAndDuplicates(dao, () => new ResourceAllocation(), dao.GetAll, dao.RemoveDuplicates);
 			using (DBSession session = new DBSession())
 			using (DBSession other = new DBSession())
 			{
@@ -47,7 +47,7 @@ namespace BrariVan.Core.Tests
 		public void ResourceAllocationHistoryInfos()
 		{
 			ResourceAllocationHistoryDAO dao = ResourceAllocationHistoryDAO.Instance();
-			int[] ids = GetAllCheck.Run(dao, () => new ResourceAllocationHistory(), dao.GetAll, dao.RemoveDuplicates);
+			int[] ids = TestSupport.AllAndDuplicates(dao, () => new ResourceAllocationHistory(), dao.GetAll, dao.RemoveDuplicates);
 			using (DBSession session = new DBSession())
 			using (DBSession other = new DBSession())
 			{

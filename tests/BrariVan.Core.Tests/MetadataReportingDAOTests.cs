@@ -14,7 +14,7 @@ namespace BrariVan.Core.Tests
 		public void MetadataMaintainedInCache()
 		{
 			MetadataDAO dao = MetadataDAO.Instance();
-			int[] ids = GetAllCheck.Run(dao, () => new BrariVan.Core.BOM.Metadata.Metadata(), dao.GetAll, dao.RemoveDuplicates);
+			int[] ids = TestSupport.AllAndDuplicates(dao, () => new BrariVan.Core.BOM.Metadata.Metadata(), dao.GetAll, dao.RemoveDuplicates);
 			using (DBSession session = new DBSession())
 			{
 				int cached = (int)dao.Create(session, new BrariVan.Core.BOM.Metadata.Metadata { MaintainedInCache = true });
@@ -28,14 +28,14 @@ namespace BrariVan.Core.Tests
 		public void MetadataVersions()
 		{
 			MetadataVersionDAO dao = MetadataVersionDAO.Instance();
-			GetAllCheck.Run(dao, () => new MetadataVersion(), dao.GetAll, dao.RemoveDuplicates);
+			TestSupport.AllAndDuplicates(dao, () => new MetadataVersion(), dao.GetAll, dao.RemoveDuplicates);
 		}
 
 		[Fact]
 		public void EnabledReportSchedules()
 		{
 			ReportScheduleDAO dao = ReportScheduleDAO.Instance();
-			int[] ids = GetAllCheck.Run(dao, () => new ReportSchedule(), dao.GetAll, dao.RemoveDuplicates);
+			int[] ids = TestSupport.AllAndDuplicates(dao, () => new ReportSchedule(), dao.GetAll, dao.RemoveDuplicates);
 			using (DBSession session = new DBSession())
 			{
 				int enabled = (int)dao.Create(session, new ReportSchedule { Enabled = true });

@@ -12,21 +12,21 @@ namespace BrariVan.Core.Tests
 		public void Resources()
 		{
 			ResourceDAO dao = ResourceDAO.Instance();
-			GetAllCheck.Run(dao, () => new Resource(), dao.GetAll, dao.RemoveDuplicates);
+			TestSupport.AllAndDuplicates(dao, () => new Resource(), dao.GetAll, dao.RemoveDuplicates);
 		}
 
 		[Fact]
 		public void ResourceValues()
 		{
 			ResourceValueDAO dao = ResourceValueDAO.Instance();
-			GetAllCheck.Run(dao, () => new ResourceValue(), dao.GetAll, dao.RemoveDuplicates);
+			TestSupport.AllAndDuplicates(dao, () => new ResourceValue(), dao.GetAll, dao.RemoveDuplicates);
 		}
 
 		[Fact]
 		public void ResourceLibraryByName()
 		{
 			ResourceLibraryDAO dao = ResourceLibraryDAO.Instance();
-			int[] ids = GetAllCheck.Run(dao, () => new ResourceLibrary { Name = TestSupport.Unique("library") }, dao.GetAll, dao.RemoveDuplicates);
+			int[] ids = TestSupport.AllAndDuplicates(dao, () => new ResourceLibrary { Name = TestSupport.Unique("library") }, dao.GetAll, dao.RemoveDuplicates);
 			using (DBSession session = new DBSession())
 			{
 				string name = dao.Retrieve(session, ids[1]).Name;
@@ -40,7 +40,7 @@ namespace BrariVan.Core.Tests
 		{
 			ResourceSetDAO dao = ResourceSetDAO.Instance();
 			string library = TestSupport.Unique("library");
-			int[] ids = GetAllCheck.Run(dao, () => new ResourceSet { ResourceLibraryName = library, CultureName = "en-US" }, dao.GetAll, dao.RemoveDuplicates);
+			int[] ids = TestSupport.AllAndDuplicates(dao, () => new ResourceSet { ResourceLibraryName = library, CultureName = "en-US" }, dao.GetAll, dao.RemoveDuplicates);
 			using (DBSession session = new DBSession())
 			{
 				int french = (int)dao.Create(session, new ResourceSet { ResourceLibraryName = library, CultureName = "fr-FR" });

@@ -17,11 +17,6 @@ namespace BrariVan.Core.Tests
 {
 	public class RulesChangeManagementTests
 	{
-		private static int[] Ids(IEnumerable<BusinessObject> objects)
-		{
-			return objects.Select(o => o.Id).OrderBy(i => i).ToArray();
-		}
-
 		[Fact]
 		public void RulesPoliciesByContext()
 		{

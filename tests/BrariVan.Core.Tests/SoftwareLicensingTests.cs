@@ -7,7 +7,7 @@ using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.DAO.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using Xunit;
-using static BrariVan.Core.Tests.InventoryAssetTests;
+using static BrariVan.Core.Tests.TestSupport;
 
 namespace BrariVan.Core.Tests
 {
@@ -21,7 +21,7 @@ namespace BrariVan.Core.Tests
 		private static SoftwareTitle Title(DBSession s, bool active = true)
 		{
 			SoftwareTitle title = new SoftwareTitle { Name = TestSupport.Unique("title"), Active = active };
-			Save(s, title);
+			SaveAll(s, title);
 			return title;
 		}
 
@@ -113,13 +113,13 @@ namespace BrariVan.Core.Tests
 			{
 				SoftwareTitle t1 = Title(s), t2 = Title(s), t3 = Title(s);
 				PurchaseOrder po = new PurchaseOrder { PurchaseOrderNumber = TestSupport.Unique("po") };
-				Save(s, po, new PurchaseOrder { PurchaseOrderNumber = po.PurchaseOrderNumber + "x" });
+				SaveAll(s, po, new PurchaseOrder { PurchaseOrderNumber = po.PurchaseOrderNumber + "x" });
 				DateTime day = new DateTime(2090, 1, 1);
 				SoftwareLicense l1 = new SoftwareLicense { SoftwareTitle = t1, ExpirationDate = day.AddDays(-10), PurchaseOrder = po };
 				SoftwareLicense l2 = new SoftwareLicense { SoftwareTitle = t1, ExpirationDate = day.AddDays(5) };
 				SoftwareLicense l3 = new SoftwareLicense { SoftwareTitle = t2, ExpirationDate = day.AddDays(40) }, l4 = new SoftwareLicense();
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, l1, l2);
-				Save(s, l3, l4);
+				SaveAll(s, l3, l4);
 				Infos(s, dao.RetrieveInfo, dao.GetAllInfos, dao.RemoveDuplicates, l1.Id, l2.Id);
 				Assert.Equal(po.Id, dao.Convert(s, dao.RetrieveInfo(s, l1.Id)).PurchaseOrder.Id);
 
@@ -148,21 +148,21 @@ namespace BrariVan.Core.Tests
 				// over: 2 seats, 3 assets with its file or program (one asset has both, one installation is gone);
 				// critical: 4 of 5 seats used by its program; low: 4 of 10; unlicensed: installed but no licence.
 				Asset[] assets = { new Asset(), new Asset(), new Asset(), new Asset(), new Asset() };
-				Save(s, assets);
+				SaveAll(s, assets);
 				File file = new File();
 				InstalledSoftware program = new InstalledSoftware(), shared = new InstalledSoftware();
-				Save(s, file, program, shared);
-				Save(s, new AssociatedFile { SoftwareTitle = over, File = file }, new AssociatedProgram { SoftwareTitle = over, Program = program },
+				SaveAll(s, file, program, shared);
+				SaveAll(s, new AssociatedFile { SoftwareTitle = over, File = file }, new AssociatedProgram { SoftwareTitle = over, Program = program },
 					new AssociatedProgram { SoftwareTitle = critical, Program = shared }, new AssociatedProgram { SoftwareTitle = low, Program = shared },
 					new AssociatedFile { SoftwareTitle = unlicensed, File = file });
-				Save(s, new AuditedFile { Asset = assets[0], File = file, Active = true }, new AuditedFile { Asset = assets[1], File = file, Active = true },
+				SaveAll(s, new AuditedFile { Asset = assets[0], File = file, Active = true }, new AuditedFile { Asset = assets[1], File = file, Active = true },
 					new AuditedSoftware { Asset = assets[1], Program = program, Active = true }, new AuditedSoftware { Asset = assets[2], Program = program, Active = true },
 					new AuditedFile { Asset = assets[3], File = file });
 				for (int i = 0; i < 4; i++)
 				{
-					Save(s, new AuditedSoftware { Asset = assets[i], Program = shared, Active = true });
+					SaveAll(s, new AuditedSoftware { Asset = assets[i], Program = shared, Active = true });
 				}
-				Save(s, new SoftwareLicense { SoftwareTitle = over, Seats = 2 }, new SoftwareLicense { SoftwareTitle = critical, Seats = 3 },
+				SaveAll(s, new SoftwareLicense { SoftwareTitle = over, Seats = 2 }, new SoftwareLicense { SoftwareTitle = critical, Seats = 3 },
 					new SoftwareLicense { SoftwareTitle = critical, Seats = 2 }, new SoftwareLicense { SoftwareTitle = low, Seats = 10 });
 
 				int[] mine = { over.Id, critical.Id, low.Id, unlicensed.Id };
@@ -201,10 +201,10 @@ namespace BrariVan.Core.Tests
 			using (DBSession s = new DBSession())
 			{
 				SoftwareLicense l1 = new SoftwareLicense(), l2 = new SoftwareLicense(), l3 = new SoftwareLicense();
-				Save(s, l1, l2, l3);
+				SaveAll(s, l1, l2, l3);
 				SoftwareLicensePermission p1 = new SoftwareLicensePermission { SoftwareLicense = l1 }, p2 = new SoftwareLicensePermission { SoftwareLicense = l2 };
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, p1, p2);
-				Save(s, new SoftwareLicensePermission { SoftwareLicense = l3 });
+				SaveAll(s, new SoftwareLicensePermission { SoftwareLicense = l3 });
 				Assert.Equal(Ids(new[] { p1, p2 }), Ids(TestSupport.InBatchesOfTwo(() => dao.GetPermissionsForIds(s, new IdCollection { l1.Id, l2.Id, l1.Id, -1 }))));
 			}
 		}
@@ -218,7 +218,7 @@ namespace BrariVan.Core.Tests
 				SoftwareTitle t1 = Title(s), t2 = Title(s), t3 = Title(s);
 				SoftwareTitlePermission p1 = new SoftwareTitlePermission { SoftwareTitle = t1 }, p2 = new SoftwareTitlePermission { SoftwareTitle = t2 };
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, p1, p2);
-				Save(s, new SoftwareTitlePermission { SoftwareTitle = t3 });
+				SaveAll(s, new SoftwareTitlePermission { SoftwareTitle = t3 });
 				Assert.Equal(Ids(new[] { p1, p2 }), Ids(TestSupport.InBatchesOfTwo(() => dao.GetPermissionsForIds(s, new IdCollection { t1.Id, t2.Id, t1.Id, -1 }))));
 			}
 		}
@@ -231,7 +231,7 @@ namespace BrariVan.Core.Tests
 			{
 				SoftwareTitle t1 = Title(s), t2 = Title(s);
 				File f1 = new File(), f2 = new File(), f3 = new File();
-				Save(s, f1, f2, f3);
+				SaveAll(s, f1, f2, f3);
 				AssociatedFile a1 = new AssociatedFile { SoftwareTitle = t1, File = f1 }, a3 = new AssociatedFile { SoftwareTitle = t2, File = f3 };
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, a1, a3);
 				Infos(s, dao.RetrieveInfo, dao.GetAllInfos, dao.RemoveDuplicates, a1.Id, a3.Id);
@@ -249,7 +249,7 @@ namespace BrariVan.Core.Tests
 			{
 				SoftwareTitle t1 = Title(s), t2 = Title(s);
 				InstalledSoftware p1 = new InstalledSoftware(), p2 = new InstalledSoftware(), p3 = new InstalledSoftware();
-				Save(s, p1, p2, p3);
+				SaveAll(s, p1, p2, p3);
 				AssociatedProgram a1 = new AssociatedProgram { SoftwareTitle = t1, Program = p1 }, a3 = new AssociatedProgram { SoftwareTitle = t2, Program = p3 };
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, a1, a3);
 				Infos(s, dao.RetrieveInfo, dao.GetAllInfos, dao.RemoveDuplicates, a1.Id, a3.Id);
@@ -267,10 +267,10 @@ namespace BrariVan.Core.Tests
 			{
 				Asset x = new Asset(), y = new Asset(), z = new Asset();
 				SoftwareLicense l1 = new SoftwareLicense(), l2 = new SoftwareLicense(), l3 = new SoftwareLicense();
-				Save(s, x, y, z, l1, l2, l3);
+				SaveAll(s, x, y, z, l1, l2, l3);
 				AssociatedAsset a = new AssociatedAsset { SoftwareLicense = l1, Asset = x }, b = new AssociatedAsset { SoftwareLicense = l2, Asset = z };
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, a, b);
-				Save(s, new AssociatedAsset { SoftwareLicense = l2, Asset = x });
+				SaveAll(s, new AssociatedAsset { SoftwareLicense = l2, Asset = x });
 				Infos(s, dao.RetrieveInfo, dao.GetAllInfos, dao.RemoveDuplicates, a.Id, b.Id);
 				Assert.Equal(x.Id, dao.Convert(s, dao.RetrieveInfo(s, a.Id)).Asset.Id);
 				Assert.Equal(Sorted(new[] { l1.Id, l2.Id }), Sorted(TestSupport.InBatchesOfTwo(() => dao.FindLicenseIdsAssociatedWithAssets(s, new IdCollection { x.Id, y.Id, -1 }))));
@@ -286,7 +286,7 @@ namespace BrariVan.Core.Tests
 			{
 				SoftwareTitle t1 = Title(s), t2 = Title(s);
 				Product p1 = new Product(), p2 = new Product(), p3 = new Product();
-				Save(s, p1, p2, p3);
+				SaveAll(s, p1, p2, p3);
 				ProductReceiveRule r1 = new ProductReceiveRule { Product = p1, SoftwareTitle = t1 }, r3 = new ProductReceiveRule { Product = p3, SoftwareTitle = t2 };
 				AllAndDuplicates(s, dao, dao.GetAll, dao.RemoveDuplicates, r1, r3);
 				Infos(s, dao.RetrieveInfo, dao.GetAllInfos, dao.RemoveDuplicates, r1.Id, r3.Id);

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.DAO;
 using BrariVan.Core.DAO.Administration;
 using BrariVan.Core.DataAccess;
 using Xunit;
@@ -62,6 +66,69 @@ namespace BrariVan.Core.Tests
 		public static void InBatchesOfTwo(Action action)
 		{
 			InBatchesOfTwo(() => { action(); return 0; });
+		}
+
+		/// <summary>
+		/// Saves plain fixtures on the session.
+		/// </summary>
+		public static void SaveAll(DBSession session, params object[] objects)
+		{
+			foreach (object o in objects)
+			{
+				session.Session.Save(o);
+			}
+			session.Session.Flush();
+		}
+
+		/// <summary>
+		/// Creates two records through the DAO, finds them in GetAll and drops a second copy with RemoveDuplicates.
+		/// </summary>
+		public static int[] AllAndDuplicates<T, C>(DBSession session, BaseDAO<T> dao, Func<DBSession, C> getAll, Func<C, C> removeDuplicates, T first, T second)
+			where T : BusinessObject where C : BOMCollection<T>, new()
+		{
+			int a = (int)dao.Create(session, first), b = (int)dao.Create(session, second);
+			Assert.Equal(2, getAll(session).Count(x => x.Id == a || x.Id == b));
+			using (DBSession other = new DBSession())
+			{
+				C copies = new C { dao.Retrieve(session, a), dao.Retrieve(other, a), dao.Retrieve(session, b) };
+				Assert.Equal(new[] { a, b }, removeDuplicates(copies).Select(x => x.Id));
+			}
+			return new[] { a, b };
+		}
+
+		/// <summary>
+		/// The same, on two new records that make makes, on a DBSession of its own.
+		/// </summary>
+		public static int[] AllAndDuplicates<T, C>(BaseDAO<T> dao, Func<T> make, Func<DBSession, C> getAll, Func<C, C> removeDuplicates)
+			where T : BusinessObject where C : BOMCollection<T>, new()
+		{
+			using (DBSession session = new DBSession())
+			{
+				return AllAndDuplicates(session, dao, getAll, removeDuplicates, make(), make());
+			}
+		}
+
+		/// <summary>
+		/// RetrieveInfo, GetAllInfos and RemoveDuplicates of the Info view of two records.
+		/// </summary>
+		public static void Infos<I, C>(DBSession session, Func<DBSession, object, I> retrieveInfo, Func<DBSession, C> getAllInfos, Func<C, C> removeDuplicates, int a, int b)
+			where I : BusinessObject where C : BOMCollection<I>, new()
+		{
+			Assert.Equal(a, retrieveInfo(session, a).Id);
+			Assert.Equal(2, getAllInfos(session).Count(x => x.Id == a || x.Id == b));
+			using (DBSession other = new DBSession())
+			{
+				C copies = new C { retrieveInfo(session, a), retrieveInfo(other, a), retrieveInfo(other, b) };
+				Assert.Equal(new[] { a, b }, removeDuplicates(copies).Select(x => x.Id));
+			}
+		}
+
+		/// <summary>
+		/// The ids, sorted.
+		/// </summary>
+		public static int[] Ids(IEnumerable<BusinessObject> objects)
+		{
+			return objects.Select(o => o.Id).OrderBy(i => i).ToArray();
 		}
 
 		public static void Sql(DBSession session, string sql)

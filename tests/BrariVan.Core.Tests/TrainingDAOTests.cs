@@ -14,7 +14,7 @@ namespace BrariVan.Core.Tests
 		{
 			TrainingCourseDAO dao = TrainingCourseDAO.Instance();
 			string name = TestSupport.Unique("course");
-			int[] ids = GetAllCheck.Run(dao, () => new TrainingCourse { Name = name }, dao.GetAll, dao.RemoveDuplicates);
+			int[] ids = TestSupport.AllAndDuplicates(dao, () => new TrainingCourse { Name = name }, dao.GetAll, dao.RemoveDuplicates);
 			using (DBSession session = new DBSession())
 			using (DBSession other = new DBSession())
 			{
@@ -41,7 +41,7 @@ namespace BrariVan.Core.Tests
 				User otherUser = new User();
 				session.Session.Save(user);
 				session.Session.Save(otherUser);
-				int[] ids = GetAllCheck.Run(dao, () => new CourseEnrollment { User = user }, dao.GetAll, dao.RemoveDuplicates);
+				int[] ids = TestSupport.AllAndDuplicates(dao, () => new CourseEnrollment { User = user }, dao.GetAll, dao.RemoveDuplicates);
 				int other = (int)dao.Create(session, new CourseEnrollment { User = otherUser });
 
 				Assert.Equal(ids, dao.FindForUser(session, user).Select(e => e.Id).OrderBy(i => i));
