@@ -58,7 +58,16 @@ namespace BrariVan.Core.DataAccess
 			object o = session.Session.Get(type, id);
 			if (o != null)
 			{
-				session.Session.Refresh(o);
+				try
+				{
+					session.Session.Refresh(o);
+				}
+				catch (UnresolvableObjectException)
+				{
+					// Another DBSession deleted the row: forget the stale object.
+					session.Session.Evict(o);
+					return null;
+				}
 			}
 			return o;
 		}

@@ -69,6 +69,23 @@ namespace BrariVan.Core.Tests
 		}
 
 		[Fact]
+		public void RetrieveAfterAnotherSessionDeletedTheRowReturnsNull()
+		{
+			using (DBSession session = new DBSession())
+			using (DBSession other = new DBSession())
+			{
+				int id = (int)Dao.Create(other, new KnowledgeBaseType { Name = TestSupport.Unique("deleted") });
+				KnowledgeBaseType read = Dao.Retrieve(session, id);
+				Assert.NotNull(Dao.RetrieveInfo(session, id));
+				Dao.Delete(other, Dao.Retrieve(other, id));
+
+				Assert.Null(Dao.Retrieve(session, id));
+				Assert.Null(Dao.RetrieveInfo(session, id));
+				Assert.False(session.Session.Contains(read));
+			}
+		}
+
+		[Fact]
 		public void RetrieveTakesCriteriaOrdersAndPages()
 		{
 			string prefix = TestSupport.Unique("paged");

@@ -295,6 +295,21 @@ namespace BrariVan.Core.Tests
 		}
 
 		[Fact]
+		public void TypesByNameWithNoParent()
+		{
+			WorkOrderTypeDAO dao = WorkOrderTypeDAO.Instance();
+			using (DBSession session = new DBSession())
+			{
+				string name = TestSupport.Unique("root");
+				WorkOrderType root = new WorkOrderType { Name = name };
+				dao.Create(session, root);
+				dao.Create(session, new WorkOrderType { Name = name, Parent = root });
+
+				Assert.Equal(Sorted(Ids(root)), Sorted(dao.FindByNameAndParent(session, name, null)));
+			}
+		}
+
+		[Fact]
 		public void PermissionsByWorkOrder()
 		{
 			WorkOrderPermissionDAO dao = WorkOrderPermissionDAO.Instance();

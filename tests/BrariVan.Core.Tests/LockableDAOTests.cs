@@ -83,6 +83,24 @@ namespace BrariVan.Core.Tests
 		}
 
 		[Fact]
+		public void WithoutClientSessionARecordHeldByAnotherIsRefused()
+		{
+			using (DBSession holder = new DBSession())
+			using (DBSession plain = new DBSession())
+			{
+				TestSupport.OpenClientSession(holder, "HOLDER");
+				int id = CreateTypes(holder, 1)[0];
+				Assert.True(Dao.Lock(holder, Dao.Retrieve(holder, id)));
+
+				bool bySelf;
+				Assert.False(Dao.Lock(plain, id, out bySelf));
+				Assert.False(Dao.Lock(plain, Dao.Retrieve(plain, id)));
+				Assert.False(Dao.Retrieve(plain, id, true).IsCurrentlyLocked);
+				Assert.Equal(new[] { id }, Dao.BatchLock(plain, new IdCollection { id }));
+			}
+		}
+
+		[Fact]
 		public void BatchLockAndUnlockGoInBatches()
 		{
 			InBatchesOfTwo(() =>

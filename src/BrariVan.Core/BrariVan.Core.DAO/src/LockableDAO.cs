@@ -471,7 +471,7 @@ namespace BrariVan.Core.DAO
         private readonly string checkForSelfLockSQL =
             "select {0} from {1} where {0} {2} and (sessionId = " + FunctionPrefix + GetCurrentSessionIdFunctionName + "())";
 
-        private readonly string couldNotLockSQL = "select {0} from {1} where {0} {2} and (sessionId != "
+        private readonly string couldNotLockSQL = "select {0} from {1} where {0} {2} and (sessionId is distinct from "
             + FunctionPrefix + GetCurrentSessionIdFunctionName + "() or sessionId is null)";
 
         #endregion
