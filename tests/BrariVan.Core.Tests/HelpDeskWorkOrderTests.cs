@@ -103,7 +103,7 @@ namespace BrariVan.Core.Tests
 						Sorted(dao.FindAssignmentsForTemplateList(session, Ids(d.Tpl, d.Tpl2, d.Inc))));
 					Assert.Equal(Sorted(Ids(d.Inc, d.Inc2)),
 						Sorted(dao.FindIncidentsForAssignmentList(session, Ids(d.A1, d.A2, d.B1, d.Inc))));
-					Assert.Equal(Sorted(Ids(d.Tpl, d.Tpl2)), Sorted(dao.Find(session, Ids(d.Tpl, d.Tpl2, d.Inc, d.A1))));
+					Assert.Equal(Sorted(Ids(d.Tpl, d.Inc, d.A1)), Sorted(dao.Find(session, Ids(d.Tpl, d.Inc, d.A1))));
 				});
 
 				Assert.Equal(Sorted(Ids(d.A1, d.A2, d.A3)), Sorted(dao.FindAll(session, d.Inc.Id)));
@@ -310,7 +310,7 @@ namespace BrariVan.Core.Tests
 		}
 
 		[Fact]
-		public void PermissionsByWorkOrder()
+		public void PermissionsByIds()
 		{
 			WorkOrderPermissionDAO dao = WorkOrderPermissionDAO.Instance();
 			using (DBSession session = new DBSession())
@@ -320,7 +320,7 @@ namespace BrariVan.Core.Tests
 				WorkOrderPermission[] permissions = new WorkOrder[] { d.Inc, d.Inc2, d.A1, d.B1 }
 					.Select(w => Save(session, new WorkOrderPermission { WorkOrder = w })).ToArray();
 				session.Session.Flush();
-				InBatchesOfTwo(() => Assert.Equal(Sorted(permissions.Take(3)), Sorted(dao.Get(session, Ids(d.Inc, d.Inc2, d.A1, d.A2)))));
+				InBatchesOfTwo(() => Assert.Equal(Sorted(permissions.Take(3)), Sorted(dao.Get(session, Ids(permissions.Take(3).ToArray())))));
 				Assert.Contains(dao.GetAll(session), p => p.Id == permissions[3].Id);
 				Assert.Single(dao.RemoveDuplicates(new WorkOrderPermissionCollection { permissions[0], dao.Retrieve(other, permissions[0].Id) }));
 			}

@@ -44,7 +44,7 @@ namespace BrariVan.Core.DAO.HelpDesk
 				System.Collections.Generic.List<int> currentValues = uniqueIds.GetRange(start, currentQueryCount);
 				param_ids.Value = currentValues;
 
-				IList queriedobjs = this.Find(session, "WorkOrder.GetForIds", parameters);
+				IList queriedobjs = this.Find(session, "WorkOrderPermission.GetForIds", parameters);
                 foreach (WorkOrderPermission obj in queriedobjs)
                 {
                     allWorkOrderPermissions.Add(obj);

@@ -365,7 +365,7 @@ namespace BrariVan.Core.DAO.HelpDesk
 				int thisBatchSize = Math.Min(batchSize, uniqueIds.Count - startIndex);
 				List<int> batchIds = uniqueIds.GetRange(startIndex, thisBatchSize);
 				idParam.Value = batchIds;
-				IList rows = Find(session, "IncidentTemplate.FindByIds", parameters);
+				IList rows = Find(session, "WorkOrder.FindByIds", parameters);
 				foreach (WorkOrder template in rows)
 				{
 					returns.Add(template);
