@@ -145,7 +145,7 @@ namespace BrariVan.Core.DAO.Inventory
             ArrayList parameters = new ArrayList();
             NamedParameter param = new NamedParameter("product", product, NHibernateUtil.String);
             parameters.Add(param);
-            return new ItemCollection(Find(session, "Product.FindByProduct", parameters));
+            return new ItemCollection(Find(session, "Item.FindByProduct", parameters));
         }
         #endregion
 
