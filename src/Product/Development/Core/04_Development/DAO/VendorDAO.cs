@@ -121,7 +121,7 @@ namespace BrariVan.Core.DAO.Administration
 			NamedParameter __NamedParameter0 = new NamedParameter("vendorName", vendorName, NHibernate.NHibernateUtil.String);
 			__parameters.Add(__NamedParameter0);
 	
-			return new VendorCollection( this.Find(session, "VendorType.FindByName", __parameters) );
+			return new VendorCollection( this.Find(session, "Vendor.FindByName", __parameters) );
 		}
 		
 		#endregion
