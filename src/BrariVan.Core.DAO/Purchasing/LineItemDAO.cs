@@ -76,7 +76,7 @@ namespace BrariVan.Core.DAO.Purchasing
 			LineItemCollection tempCollection=new LineItemCollection();
 			foreach(LineItem t in set)
 			{
-				tempCollection.Add((LineItem)t);
+				tempCollection.Add(t);
 			}
 			return tempCollection;
 		}
@@ -88,7 +88,7 @@ namespace BrariVan.Core.DAO.Purchasing
 			LineItemInfoCollection tempCollection=new LineItemInfoCollection();
 			foreach(LineItemInfo t in set)
 			{
-				tempCollection.Add((LineItemInfo)t);
+				tempCollection.Add(t);
 			}
 			return tempCollection;
 		}

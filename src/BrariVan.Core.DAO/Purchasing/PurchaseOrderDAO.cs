@@ -77,7 +77,7 @@ namespace BrariVan.Core.DAO.Purchasing
 			PurchaseOrderCollection tempCollection=new PurchaseOrderCollection();
 			foreach(PurchaseOrder t in set)
 			{
-				tempCollection.Add((PurchaseOrder)t);
+				tempCollection.Add(t);
 			}
 			return tempCollection;
 		}
@@ -89,7 +89,7 @@ namespace BrariVan.Core.DAO.Purchasing
 			PurchaseOrderInfoCollection tempCollection=new PurchaseOrderInfoCollection();
 			foreach(PurchaseOrderInfo t in set)
 			{
-				tempCollection.Add((PurchaseOrderInfo)t);
+				tempCollection.Add(t);
 			}
 			return tempCollection;
 		}
