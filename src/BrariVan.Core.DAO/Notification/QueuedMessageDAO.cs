@@ -30,12 +30,12 @@ namespace BrariVan.Core.DAO.Notification
         public QueuedMessageCollection RemoveDuplicates(QueuedMessageCollection collection)
         {
             HashedSet set = new HashedSet(collection);
-            QueuedMessageCollection collection2 = new QueuedMessageCollection();
+            QueuedMessageCollection distinctMessages = new QueuedMessageCollection();
             foreach (QueuedMessage message in set)
             {
-                collection2.Add(message);
+                distinctMessages.Add(message);
             }
-            return collection2;
+            return distinctMessages;
         }
 
         public override string ToString()
