@@ -55,9 +55,9 @@ namespace BrariVan.Core.DAO
                 wasLocked = LockObject(session, (int)id, out wasAlreadyLockedBySelf);
             }
 
-            using (DataAccess.DataAccess dataAcess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
             {
-                objectToReturn = (T)dataAcess.RetrieveObject(session, typeof(T), id);
+                objectToReturn = (T)dataAccess.RetrieveObject(session, typeof(T), id);
 
                 // Fill the objectToReturn's lock properties accordingly
                 objectToReturn.WasLocked = wasLocked;
@@ -101,7 +101,7 @@ namespace BrariVan.Core.DAO
             string currentCompFlag = GetCurrentCompFlag(
                 session,
                 mappedClass.TableName,
-                (string)mappedClass.IdentifierProperty.Columns[0],
+                mappedClass.IdentifierProperty.Columns[0],
                 lockableObject.Id);
 
             // update object data to reflect lock status
