@@ -78,8 +78,8 @@ namespace BrariVan.Core.DAO.Common
             NamedParameter gridKeyParam = new NamedParameter("gridKey", gridKey, NHibernateUtil.String);
             parameters.Add(gridKeyParam);
 
-            NamedParameter typeParam = new NamedParameter("renderType", renderType, NHibernateUtil.String);
-            parameters.Add(typeParam);
+            NamedParameter renderTypeParam = new NamedParameter("renderType", renderType, NHibernateUtil.String);
+            parameters.Add(renderTypeParam);
 
 	        NamedParameter techIdParam = new NamedParameter("technicianId", technicianId, NHibernateUtil.Int32);
             parameters.Add(techIdParam);
