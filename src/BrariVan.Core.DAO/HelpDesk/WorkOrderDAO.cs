@@ -38,7 +38,7 @@ namespace BrariVan.Core.DAO.HelpDesk
 
 		public WorkOrder Convert(DBSession session, WorkOrderInfo info)
 		{
-			return (WorkOrder)Retrieve(session, info.Id);
+			return Retrieve(session, info.Id);
 		}
 
 		public WorkOrderInfo RetrieveInfo(DBSession session, object id)

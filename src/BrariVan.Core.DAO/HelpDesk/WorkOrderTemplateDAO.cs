@@ -34,7 +34,7 @@ namespace BrariVan.Core.DAO.HelpDesk
 
 		public WorkOrderTemplate Convert(DBSession session, WorkOrderTemplateInfo info)
 		{
-			return (WorkOrderTemplate)Retrieve(session, info.Id);
+			return Retrieve(session, info.Id);
 		}
 
 		public WorkOrderTemplateInfo RetrieveInfo(DBSession session, object id)
