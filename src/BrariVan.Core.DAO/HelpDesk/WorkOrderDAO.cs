@@ -97,12 +97,12 @@ namespace BrariVan.Core.DAO.HelpDesk
 				int thisBatchSize = Math.Min(batchSize, uniqueIds.Count - startIndex);
 				List<int> batchIds = uniqueIds.GetRange(startIndex, thisBatchSize);
 				idsParam.Value = batchIds;
-				IList lockableIds = Find(session, "WorkOrder.GetUnlockableWorkOrderIds", parameters);
-				if (lockableIds != null)
+				IList unlockableIds = Find(session, "WorkOrder.GetUnlockableWorkOrderIds", parameters);
+				if (unlockableIds != null)
 				{
-					for (int ii = 0; ii < lockableIds.Count; ii++)
+					for (int ii = 0; ii < unlockableIds.Count; ii++)
 					{
-						retVals.Add((int)lockableIds[ii]);
+						retVals.Add((int)unlockableIds[ii]);
 					}
 				}
 
