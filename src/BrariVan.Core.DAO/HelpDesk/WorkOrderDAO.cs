@@ -366,9 +366,9 @@ namespace BrariVan.Core.DAO.HelpDesk
 				List<int> batchIds = uniqueIds.GetRange(startIndex, thisBatchSize);
 				idParam.Value = batchIds;
 				IList rows = Find(session, "WorkOrder.FindByIds", parameters);
-				foreach (WorkOrder template in rows)
+				foreach (WorkOrder workOrder in rows)
 				{
-					returns.Add(template);
+					returns.Add(workOrder);
 				}
 
 			    startIndex += thisBatchSize;
