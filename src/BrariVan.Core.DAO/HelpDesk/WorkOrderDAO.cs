@@ -241,8 +241,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		public int GetAssignmentTemplateCount(DBSession session, int incidentTemplateId)
 		{
 			ArrayList parameters = new ArrayList();
-			NamedParameter parameterIncident = new NamedParameter("incidentTemplateId", incidentTemplateId);
-			parameters.Add(parameterIncident);
+			NamedParameter parameterIncidentTemplate = new NamedParameter("incidentTemplateId", incidentTemplateId);
+			parameters.Add(parameterIncidentTemplate);
 
 			IList rows = Find(session, "AssignmentTemplate.GetAssignmentTemplateCount", parameters);
 
@@ -252,8 +252,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		public int GetOpenAssignmentTemplateCount(DBSession session, int incidentTemplateId)
 		{
 			ArrayList parameters = new ArrayList();
-			NamedParameter parameterIncident = new NamedParameter("incidentTemplateId", incidentTemplateId);
-			parameters.Add(parameterIncident);
+			NamedParameter parameterIncidentTemplate = new NamedParameter("incidentTemplateId", incidentTemplateId);
+			parameters.Add(parameterIncidentTemplate);
 
 			IList rows = Find(session, "AssignmentTemplate.GetOpenAssignmentTemplateCount", parameters);
 
