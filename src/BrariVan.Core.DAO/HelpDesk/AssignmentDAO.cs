@@ -108,8 +108,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("incidentId", incidentId);
-			parameters.Add(nparam1);
+			NamedParameter incidentIdParameter = new NamedParameter("incidentId", incidentId);
+			parameters.Add(incidentIdParameter);
 
 			return new AssignmentCollection(this.Find(session, "Assignment.FindAllForIncident", parameters));
 		}
@@ -124,8 +124,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("incidentId", incidentId);
-			parameters.Add(nparam1);
+			NamedParameter incidentIdParameter = new NamedParameter("incidentId", incidentId);
+			parameters.Add(incidentIdParameter);
 
 			return this.Find(session, "Assignment.GetAssignmentBillingInformation", parameters);
 		}
@@ -140,8 +140,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("incidentId", incidentId);
-			parameters.Add(nparam1);
+			NamedParameter incidentIdParameter = new NamedParameter("incidentId", incidentId);
+			parameters.Add(incidentIdParameter);
 
 			return new AssignmentInfoCollection(this.Find(session, "Assignment.FindAllInfosForIncident", parameters));
 		}

@@ -109,8 +109,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("incidentId", incidentId);
-			parameters.Add(nparam1);
+			NamedParameter incidentIdParameter = new NamedParameter("incidentId", incidentId);
+			parameters.Add(incidentIdParameter);
 
 			IList list = this.Find(session, "Incident.GetAssignmentsCount", parameters);
 
@@ -127,8 +127,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("incidentId", incidentId);
-			parameters.Add(nparam1);
+			NamedParameter incidentIdParameter = new NamedParameter("incidentId", incidentId);
+			parameters.Add(incidentIdParameter);
 
 			IList list = this.Find(session, "Incident.GetOpenAssignmentsCount", parameters);
 
@@ -145,8 +145,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("incidentId", incidentId);
-			parameters.Add(nparam1);
+			NamedParameter incidentIdParameter = new NamedParameter("incidentId", incidentId);
+			parameters.Add(incidentIdParameter);
 
 			return new AssignmentCollection(this.Find(session, "Incident.FindOpenAssignments", parameters));
 		}
@@ -161,8 +161,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("parentId", parentId);
-			parameters.Add(nparam1);
+			NamedParameter parentIdParameter = new NamedParameter("parentId", parentId);
+			parameters.Add(parentIdParameter);
 
 			IdCollection collection = new IdCollection();
 			IList list = this.Find(session, "Incident.FindAllAssignmentIdsForIncident", parameters);
@@ -187,8 +187,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("parentId", parentId);
-			parameters.Add(nparam1);
+			NamedParameter parentIdParameter = new NamedParameter("parentId", parentId);
+			parameters.Add(parentIdParameter);
 
 			IdCollection collection = new IdCollection();
 			IList list = this.Find(session, "Incident.FindOpenAssignmentIds", parameters);
@@ -213,8 +213,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("parentId", parentId);
-			parameters.Add(nparam1);
+			NamedParameter parentIdParameter = new NamedParameter("parentId", parentId);
+			parameters.Add(parentIdParameter);
 
 			return this.Find(session, "Incident.FindAssignmentSummaries", parameters);
 		}

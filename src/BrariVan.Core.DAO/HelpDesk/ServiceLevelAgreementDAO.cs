@@ -108,8 +108,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("slaName", slaName, NHibernateUtil.String);
-			parameters.Add(nparam1);
+			NamedParameter slaNameParameter = new NamedParameter("slaName", slaName, NHibernateUtil.String);
+			parameters.Add(slaNameParameter);
 
 			return new ServiceLevelAgreementCollection(this.Find(session, "ServiceLevelAgreement.FindByName", parameters));
 		}

@@ -110,11 +110,11 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("topicId", topicId);
-			parameters.Add(nparam1);
+			NamedParameter topicIdParameter = new NamedParameter("topicId", topicId);
+			parameters.Add(topicIdParameter);
 
-			NamedParameter nparam2 = new NamedParameter("state", state);
-			parameters.Add(nparam2);
+			NamedParameter stateParameter = new NamedParameter("state", state);
+			parameters.Add(stateParameter);
 
 			IList list = this.Find(session, "Solution.GetSolutionCountForStateUpdate", parameters);
 

@@ -108,8 +108,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 
-			NamedParameter nparam1 = new NamedParameter("name", name, NHibernateUtil.String);
-			parameters.Add(nparam1);
+			NamedParameter nameParameter = new NamedParameter("name", name, NHibernateUtil.String);
+			parameters.Add(nameParameter);
 
 			return new WorkOrderStatusCollection(this.Find(session, "WorkOrderStatus.FindByName", parameters));
 		}
