@@ -63,8 +63,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 			
-			NamedParameter param1 = new NamedParameter("emailAddress", emailAddress);
-			parameters.Add(param1);
+			NamedParameter emailAddressParameter = new NamedParameter("emailAddress", emailAddress);
+			parameters.Add(emailAddressParameter);
 			
 			return new EmailMonitorAddressCollection(Find(session, "EmailMonitorAddress.FindByEmailAddress", parameters));
 		}
@@ -73,8 +73,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 			
-			NamedParameter param1 = new NamedParameter("name", name);
-			parameters.Add(param1);
+			NamedParameter nameParameter = new NamedParameter("name", name);
+			parameters.Add(nameParameter);
 			
 			return new EmailMonitorAddressCollection(Find(session, "EmailMonitorAddress.FindByDisplayName", parameters));
 		}

@@ -32,8 +32,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		{
 			ArrayList parameters = new ArrayList();
 			
-			NamedParameter param1 = new NamedParameter("policyName", policyName, NHibernateUtil.String);
-			parameters.Add(param1);
+			NamedParameter policyNameParameter = new NamedParameter("policyName", policyName, NHibernateUtil.String);
+			parameters.Add(policyNameParameter);
 			
 			return new EmailRequestPolicyCollection(Find(session, "EmailRequestPolicy.FindEmailRequestPoliciesByName", parameters));
 		}
