@@ -162,9 +162,9 @@ namespace BrariVan.Core.DAO.HelpDesk {
 		{
 			Set set = new HashedSet(collection);
 			WorkOrderTypeCollection newCollection = new WorkOrderTypeCollection();
-			foreach (WorkOrderType wordertype in set)
+			foreach (WorkOrderType workordertype in set)
 			{
-				newCollection.Add(wordertype);
+				newCollection.Add(workordertype);
 			}
 			return newCollection;
 		}
@@ -176,9 +176,9 @@ namespace BrariVan.Core.DAO.HelpDesk {
 		{
 			Set set = new HashedSet(collection);
 			WorkOrderTypeInfoCollection newCollection = new WorkOrderTypeInfoCollection();
-			foreach (WorkOrderTypeInfo wordertypeinfo in set)
+			foreach (WorkOrderTypeInfo workordertypeinfo in set)
 			{
-				newCollection.Add(wordertypeinfo);
+				newCollection.Add(workordertypeinfo);
 			}
 			return newCollection;
 		}
