@@ -38,7 +38,7 @@ namespace BrariVan.Core.DAO.HelpDesk
 
 		public WorkOrder Convert(DBSession session, WorkOrderInfo info)
 		{
-			return (WorkOrder)Retrieve(session, info.Id);
+			return Retrieve(session, info.Id);
 		}
 
 		public WorkOrderInfo RetrieveInfo(DBSession session, object id)
@@ -97,12 +97,12 @@ namespace BrariVan.Core.DAO.HelpDesk
 				int thisBatchSize = Math.Min(batchSize, uniqueIds.Count - startIndex);
 				List<int> batchIds = uniqueIds.GetRange(startIndex, thisBatchSize);
 				idsParam.Value = batchIds;
-				IList lockableIds = Find(session, "WorkOrder.GetUnlockableWorkOrderIds", parameters);
-				if (lockableIds != null)
+				IList unlockableIds = Find(session, "WorkOrder.GetUnlockableWorkOrderIds", parameters);
+				if (unlockableIds != null)
 				{
-					for (int ii = 0; ii < lockableIds.Count; ii++)
+					for (int ii = 0; ii < unlockableIds.Count; ii++)
 					{
-						retVals.Add((int)lockableIds[ii]);
+						retVals.Add((int)unlockableIds[ii]);
 					}
 				}
 
@@ -241,8 +241,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		public int GetAssignmentTemplateCount(DBSession session, int incidentTemplateId)
 		{
 			ArrayList parameters = new ArrayList();
-			NamedParameter parameterIncident = new NamedParameter("incidentTemplateId", incidentTemplateId);
-			parameters.Add(parameterIncident);
+			NamedParameter parameterIncidentTemplate = new NamedParameter("incidentTemplateId", incidentTemplateId);
+			parameters.Add(parameterIncidentTemplate);
 
 			IList rows = Find(session, "AssignmentTemplate.GetAssignmentTemplateCount", parameters);
 
@@ -252,8 +252,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		public int GetOpenAssignmentTemplateCount(DBSession session, int incidentTemplateId)
 		{
 			ArrayList parameters = new ArrayList();
-			NamedParameter parameterIncident = new NamedParameter("incidentTemplateId", incidentTemplateId);
-			parameters.Add(parameterIncident);
+			NamedParameter parameterIncidentTemplate = new NamedParameter("incidentTemplateId", incidentTemplateId);
+			parameters.Add(parameterIncidentTemplate);
 
 			IList rows = Find(session, "AssignmentTemplate.GetOpenAssignmentTemplateCount", parameters);
 
@@ -366,9 +366,9 @@ namespace BrariVan.Core.DAO.HelpDesk
 				List<int> batchIds = uniqueIds.GetRange(startIndex, thisBatchSize);
 				idParam.Value = batchIds;
 				IList rows = Find(session, "WorkOrder.FindByIds", parameters);
-				foreach (WorkOrder template in rows)
+				foreach (WorkOrder workOrder in rows)
 				{
-					returns.Add(template);
+					returns.Add(workOrder);
 				}
 
 			    startIndex += thisBatchSize;
