@@ -95,8 +95,8 @@ namespace BrariVan.Core.DAO.Administration
 		{
 			HashedSet col = new HashedSet(collection);
 			PriorityCollection col2 = new PriorityCollection();
-			foreach(Priority templ in col)
-				col2.Add(templ);
+			foreach(Priority priority in col)
+				col2.Add(priority);
 			
 			return col2;
 		}
@@ -105,8 +105,8 @@ namespace BrariVan.Core.DAO.Administration
 		{
 			HashedSet col = new HashedSet(collection);
 			PriorityInfoCollection col2 = new PriorityInfoCollection();
-			foreach(PriorityInfo templ in col)
-				col2.Add(templ);
+			foreach(PriorityInfo priorityInfo in col)
+				col2.Add(priorityInfo);
 			
 			return col2;
 		}

@@ -202,7 +202,7 @@ namespace BrariVan.Core.DAO.Administration
 			parameters.Add(param);
 
 			IdCollection collUniqueIds = ids.GetUniqueValues();
-			TechnicianCollection templates = new TechnicianCollection();
+			TechnicianCollection technicians = new TechnicianCollection();
 
 			int nCurrentIndex = 0;
 			int nLoadSize = DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize;
@@ -213,12 +213,12 @@ namespace BrariVan.Core.DAO.Administration
 
 				param.Value = portion;
 				IList results = this.Find(session, "Technician.GetByIds", parameters);
-				foreach(Technician tmpl in results)
-					templates.Add(tmpl);
+				foreach(Technician technician in results)
+					technicians.Add(technician);
 
 				nCurrentIndex += nSize;
 			}
-			return templates;
+			return technicians;
 		}
 
 		#endregion
@@ -278,8 +278,8 @@ namespace BrariVan.Core.DAO.Administration
 		{
 			HashedSet col = new HashedSet(collection);
 			TechnicianCollection col2 = new TechnicianCollection();
-			foreach(Technician templ in col)
-				col2.Add(templ);
+			foreach(Technician technician in col)
+				col2.Add(technician);
 			
 			return col2;
 		}
@@ -288,8 +288,8 @@ namespace BrariVan.Core.DAO.Administration
 		{
 			HashedSet col = new HashedSet(collection);
 			TechnicianInfoCollection col2 = new TechnicianInfoCollection();
-			foreach(TechnicianInfo templ in col)
-				col2.Add(templ);
+			foreach(TechnicianInfo technicianInfo in col)
+				col2.Add(technicianInfo);
 			
 			return col2;
 		}
