@@ -72,8 +72,8 @@ namespace BrariVan.Core.DAO.Administration
         {
             Iesi.Collections.HashedSet hsColl = new Iesi.Collections.HashedSet(collection);
             AnnouncementCollection col = new AnnouncementCollection();
-            foreach (Announcement udf in hsColl)
-                col.Add(udf);
+            foreach (Announcement announcement in hsColl)
+                col.Add(announcement);
             return col;
         }
         #endregion

@@ -85,9 +85,9 @@ namespace BrariVan.Core.DAO.Administration
 		{
 			var set = new HashedSet(collection);
 			var result = new LocationCollection();
-			foreach (Location department in set)
+			foreach (Location location in set)
 			{
-				result.Add(department);
+				result.Add(location);
 			}
 			return result;
 		}
@@ -96,9 +96,9 @@ namespace BrariVan.Core.DAO.Administration
 		{
 			var set = new HashedSet(collection);
 			var result = new LocationInfoCollection();
-			foreach (LocationInfo department in set)
+			foreach (LocationInfo locationInfo in set)
 			{
-				result.Add(department);
+				result.Add(locationInfo);
 			}
 			return result;
 		}

@@ -178,9 +178,9 @@ namespace BrariVan.Core.DAO.Administration
 		{
 			var set = new Iesi.Collections.HashedSet(collection);
 			var result = new PolicyCollection();
-			foreach (Policy department in set)
+			foreach (Policy policy in set)
 			{
-				result.Add(department);
+				result.Add(policy);
 			}
 			return result;
 		}
@@ -189,9 +189,9 @@ namespace BrariVan.Core.DAO.Administration
 		{
 			var set = new Iesi.Collections.HashedSet(collection);
 			var result = new PolicyInfoCollection();
-			foreach (PolicyInfo department in set)
+			foreach (PolicyInfo policyInfo in set)
 			{
-				result.Add(department);
+				result.Add(policyInfo);
 			}
 			return result;
 		}
