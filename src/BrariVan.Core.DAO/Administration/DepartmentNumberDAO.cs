@@ -101,11 +101,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The DepartmentNumber.</returns>
 		public DepartmentNumberCollection FindByNumber(DBSession session, string number)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("number", number, NHibernate.NHibernateUtil.String);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter numberParam = new NamedParameter("number", number, NHibernate.NHibernateUtil.String);
+			parameters.Add(numberParam);
 	
-			return new DepartmentNumberCollection( this.Find(session, "DepartmentNumber.FindByNumber", __parameters) );
+			return new DepartmentNumberCollection( this.Find(session, "DepartmentNumber.FindByNumber", parameters) );
 		}
 		
 		
@@ -117,11 +117,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The DepartmentNumber.</returns>
 		public DepartmentNumber Get(DBSession session, string number)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("number", number, NHibernate.NHibernateUtil.String);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter numberParam = new NamedParameter("number", number, NHibernate.NHibernateUtil.String);
+			parameters.Add(numberParam);
 	
-			return this.Get(session, "DepartmentNumber.GetByNumber", __parameters);
+			return this.Get(session, "DepartmentNumber.GetByNumber", parameters);
 		}
 		
 		#endregion

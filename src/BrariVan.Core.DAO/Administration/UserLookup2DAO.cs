@@ -101,11 +101,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The UserLookup2.</returns>
 		public UserLookup2Collection FindByName(DBSession session, string udfName)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("udfName", udfName, NHibernate.NHibernateUtil.String);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter udfNameParam = new NamedParameter("udfName", udfName, NHibernate.NHibernateUtil.String);
+			parameters.Add(udfNameParam);
 	
-			return new UserLookup2Collection( this.Find(session, "UserLookup2.FindByName", __parameters) );
+			return new UserLookup2Collection( this.Find(session, "UserLookup2.FindByName", parameters) );
 		}
 		
 		#endregion

@@ -59,11 +59,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The UserSession.</returns>
 		public UserSessionCollection GetByTechnicianId(DBSession session, int technicianId)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("technicianId", technicianId);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter technicianIdParam = new NamedParameter("technicianId", technicianId);
+			parameters.Add(technicianIdParam);
 	
-			return new UserSessionCollection( this.Find(session, "UserSession.GetByTechnicianId", __parameters) );
+			return new UserSessionCollection( this.Find(session, "UserSession.GetByTechnicianId", parameters) );
 		}
 		
 		
@@ -74,9 +74,9 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The Technician.</returns>
 		public TechnicianCollection GetAllLoggedInTechnicians(DBSession session)
 		{
-			ArrayList __parameters = new ArrayList();
+			ArrayList parameters = new ArrayList();
 	
-			return new TechnicianCollection( this.Find(session, "UserSession.GetAllLoggedInTechnicians", __parameters) );
+			return new TechnicianCollection( this.Find(session, "UserSession.GetAllLoggedInTechnicians", parameters) );
 		}
 		
 		
@@ -88,11 +88,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The UserSession.</returns>
 		public UserSessionCollection GetByUserId(DBSession session, int userId)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("userId", userId);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter userIdParam = new NamedParameter("userId", userId);
+			parameters.Add(userIdParam);
 	
-			return new UserSessionCollection( this.Find(session, "UserSession.GetByUserId", __parameters) );
+			return new UserSessionCollection( this.Find(session, "UserSession.GetByUserId", parameters) );
 		}
 		
 		
@@ -103,9 +103,9 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The User.</returns>
 		public UserCollection GetAllLoggedInUsers(DBSession session)
 		{
-			ArrayList __parameters = new ArrayList();
+			ArrayList parameters = new ArrayList();
 	
-			return new UserCollection( this.Find(session, "UserSession.GetAllLoggedInUsers", __parameters) );
+			return new UserCollection( this.Find(session, "UserSession.GetAllLoggedInUsers", parameters) );
 		}
 		
 		
@@ -117,11 +117,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The UserSession.</returns>
 		public UserSessionCollection FindByPrincipalName(DBSession session, string principalName)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("principalName", principalName, NHibernate.NHibernateUtil.String);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter principalNameParam = new NamedParameter("principalName", principalName, NHibernate.NHibernateUtil.String);
+			parameters.Add(principalNameParam);
 	
-			return new UserSessionCollection( this.Find(session, "UserSession.FindByPrincipalName", __parameters) );
+			return new UserSessionCollection( this.Find(session, "UserSession.FindByPrincipalName", parameters) );
 		}
 		
 		
@@ -134,14 +134,14 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The UserSession.</returns>
 		public UserSessionCollection FindByPrincipalNameOrTechnicianId(DBSession session, string principalName, int technicianId)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("principalName", principalName, NHibernate.NHibernateUtil.String);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter principalNameParam = new NamedParameter("principalName", principalName, NHibernate.NHibernateUtil.String);
+			parameters.Add(principalNameParam);
 			
-			NamedParameter __NamedParameter1 = new NamedParameter("technicianId", technicianId);
-			__parameters.Add(__NamedParameter1);
+			NamedParameter technicianIdParam = new NamedParameter("technicianId", technicianId);
+			parameters.Add(technicianIdParam);
 	
-			return new UserSessionCollection( this.Find(session, "UserSession.FindByPrincipalNameOrTechnicianId", __parameters) );
+			return new UserSessionCollection( this.Find(session, "UserSession.FindByPrincipalNameOrTechnicianId", parameters) );
 		}
 		
 		
@@ -170,12 +170,12 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>An Int representing the number of UserSession.</returns>
 		public int GetCountById(DBSession session, int SessionId)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("SessionId", SessionId);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter sessionIdParam = new NamedParameter("SessionId", SessionId);
+			parameters.Add(sessionIdParam);
 	
-			IList __list = this.Find(session, "UserSession.GetCountById", __parameters);
-			return System.Convert.ToInt32(__list[0]);
+			IList list = this.Find(session, "UserSession.GetCountById", parameters);
+			return System.Convert.ToInt32(list[0]);
 		}
 		#endregion
 		#region Delete Duplicates

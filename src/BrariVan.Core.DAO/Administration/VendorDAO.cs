@@ -101,11 +101,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The Vendor.</returns>
 		public Vendor Get(DBSession session, string name)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter nameParam = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
+			parameters.Add(nameParam);
 	
-			return this.Get(session, "Vendor.GetByName", __parameters);
+			return this.Get(session, "Vendor.GetByName", parameters);
 		}
 		
 		
@@ -117,11 +117,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>The Vendor.</returns>
 		public VendorCollection FindByName(DBSession session, string vendorName)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("vendorName", vendorName, NHibernate.NHibernateUtil.String);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter vendorNameParam = new NamedParameter("vendorName", vendorName, NHibernate.NHibernateUtil.String);
+			parameters.Add(vendorNameParam);
 	
-			return new VendorCollection( this.Find(session, "Vendor.FindByName", __parameters) );
+			return new VendorCollection( this.Find(session, "Vendor.FindByName", parameters) );
 		}
 		
 		#endregion

@@ -58,11 +58,11 @@ namespace BrariVan.Core.DAO.Barcode
 		/// <returns>The AssetTagLink.</returns>
 		public AssetTagLink GetByCaptureLogId(DBSession session, int captureLogId)
 		{
-			ArrayList __parameters = new ArrayList();
-			NamedParameter __NamedParameter0 = new NamedParameter("captureLogId", captureLogId);
-			__parameters.Add(__NamedParameter0);
+			ArrayList parameters = new ArrayList();
+			NamedParameter captureLogIdParam = new NamedParameter("captureLogId", captureLogId);
+			parameters.Add(captureLogIdParam);
 	
-			return this.Get(session, "AssetTagLink.GetByCaptureLogId", __parameters);
+			return this.Get(session, "AssetTagLink.GetByCaptureLogId", parameters);
 		}
 		#endregion
 		#region Delete Duplicates
