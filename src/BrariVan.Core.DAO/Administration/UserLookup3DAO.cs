@@ -45,10 +45,10 @@ namespace BrariVan.Core.DAO.Administration
         {
             if (session == null) throw new ArgumentNullException("session");
             if (id == null) throw new ArgumentNullException("id");
-            UserLookup3Info info2Return;
+            UserLookup3Info info;
             using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
-                info2Return = (UserLookup3Info)dataAccess.RetrieveObject(session, typeof(UserLookup3Info), id);
-            return info2Return;
+                info = (UserLookup3Info)dataAccess.RetrieveObject(session, typeof(UserLookup3Info), id);
+            return info;
         } // RetrieveInfo
 
         /// <summary>
@@ -68,11 +68,11 @@ namespace BrariVan.Core.DAO.Administration
         /// <returns>An UserLookup3InfoCollection</returns>
         public UserLookup3InfoCollection GetAllInfos(DBSession session)
         {
-            UserLookup3InfoCollection collection2Return;
+            UserLookup3InfoCollection infos;
             using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
-                collection2Return = new UserLookup3InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup3Info)));
+                infos = new UserLookup3InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup3Info)));
 
-            return collection2Return;
+            return infos;
         }
         #endregion
 

@@ -45,10 +45,10 @@ namespace BrariVan.Core.DAO.Administration
         {
             if (session == null) throw new ArgumentNullException("session");
             if (id == null) throw new ArgumentNullException("id");
-            UserLookup4Info info2Return;
+            UserLookup4Info info;
             using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
-                info2Return = (UserLookup4Info)dataAccess.RetrieveObject(session, typeof(UserLookup4Info), id);
-            return info2Return;
+                info = (UserLookup4Info)dataAccess.RetrieveObject(session, typeof(UserLookup4Info), id);
+            return info;
         } // RetrieveInfo
 
         /// <summary>
@@ -68,11 +68,11 @@ namespace BrariVan.Core.DAO.Administration
         /// <returns>An UserLookup4InfoCollection</returns>
         public UserLookup4InfoCollection GetAllInfos(DBSession session)
         {
-            UserLookup4InfoCollection collection2Return;
+            UserLookup4InfoCollection infos;
             using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
-                collection2Return = new UserLookup4InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup4Info)));
+                infos = new UserLookup4InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup4Info)));
 
-            return collection2Return;
+            return infos;
         }
         #endregion
 

@@ -45,10 +45,10 @@ namespace BrariVan.Core.DAO.Administration
         {
             if (session == null) throw new ArgumentNullException("session");
             if (id == null) throw new ArgumentNullException("id");
-            UserLookup5Info info2Return;
+            UserLookup5Info info;
             using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
-                info2Return = (UserLookup5Info)dataAccess.RetrieveObject(session, typeof(UserLookup5Info), id);
-            return info2Return;
+                info = (UserLookup5Info)dataAccess.RetrieveObject(session, typeof(UserLookup5Info), id);
+            return info;
         } // RetrieveInfo
 
         /// <summary>
@@ -68,11 +68,11 @@ namespace BrariVan.Core.DAO.Administration
         /// <returns>An UserLookup5InfoCollection</returns>
         public UserLookup5InfoCollection GetAllInfos(DBSession session)
         {
-            UserLookup5InfoCollection collection2Return;
+            UserLookup5InfoCollection infos;
             using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
-                collection2Return = new UserLookup5InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup5Info)));
+                infos = new UserLookup5InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup5Info)));
 
-            return collection2Return;
+            return infos;
         }
         #endregion
 

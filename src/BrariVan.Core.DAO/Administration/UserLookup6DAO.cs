@@ -45,10 +45,10 @@ namespace BrariVan.Core.DAO.Administration
         {
             if (session == null) throw new ArgumentNullException("session");
             if (id == null) throw new ArgumentNullException("id");
-            UserLookup6Info info2Return;
+            UserLookup6Info info;
             using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
-                info2Return = (UserLookup6Info)dataAccess.RetrieveObject(session, typeof(UserLookup6Info), id);
-            return info2Return;
+                info = (UserLookup6Info)dataAccess.RetrieveObject(session, typeof(UserLookup6Info), id);
+            return info;
         } // RetrieveInfo
 
         /// <summary>
@@ -68,11 +68,11 @@ namespace BrariVan.Core.DAO.Administration
         /// <returns>An UserLookup6InfoCollection</returns>
         public UserLookup6InfoCollection GetAllInfos(DBSession session)
         {
-            UserLookup6InfoCollection collection2Return;
+            UserLookup6InfoCollection infos;
             using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
-                collection2Return = new UserLookup6InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup6Info)));
+                infos = new UserLookup6InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup6Info)));
 
-            return collection2Return;
+            return infos;
         }
         #endregion
 

@@ -45,10 +45,10 @@ namespace BrariVan.Core.DAO.Administration
         {
             if (session == null) throw new ArgumentNullException("session");
             if (id == null) throw new ArgumentNullException("id");
-            UserLookup7Info info2Return;
+            UserLookup7Info info;
             using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
-                info2Return = (UserLookup7Info)dataAccess.RetrieveObject(session, typeof(UserLookup7Info), id);
-            return info2Return;
+                info = (UserLookup7Info)dataAccess.RetrieveObject(session, typeof(UserLookup7Info), id);
+            return info;
         } // RetrieveInfo
 
         /// <summary>
@@ -68,11 +68,11 @@ namespace BrariVan.Core.DAO.Administration
         /// <returns>An UserLookup7InfoCollection</returns>
         public UserLookup7InfoCollection GetAllInfos(DBSession session)
         {
-            UserLookup7InfoCollection collection2Return;
+            UserLookup7InfoCollection infos;
             using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
-                collection2Return = new UserLookup7InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup7Info)));
+                infos = new UserLookup7InfoCollection(dataAccess.RetrieveObjects(session, typeof(UserLookup7Info)));
 
-            return collection2Return;
+            return infos;
         }
         #endregion
 
