@@ -60,20 +60,20 @@ namespace BrariVan.Core.DAO.Administration
 
 		public DepartmentCollection GetDepartmentsByName(DBSession session, string name)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("name", name, NHibernateUtil.String);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			return new DepartmentCollection(Find(session, "Department.GetDepartmentsByName", arrayList));
+			return new DepartmentCollection(Find(session, "Department.GetDepartmentsByName", parameters));
 		}
 		
 		public DepartmentCollection GetDepartmentsByNumber(DBSession session, string number)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("number", number, NHibernateUtil.String);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			return new DepartmentCollection(Find(session, "Department.GetDepartmentsByNumber", arrayList));
+			return new DepartmentCollection(Find(session, "Department.GetDepartmentsByNumber", parameters));
 		}
 
 		public DepartmentCollection RemoveDuplicates(DepartmentCollection collection)

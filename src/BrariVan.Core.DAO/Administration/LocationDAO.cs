@@ -59,11 +59,11 @@ namespace BrariVan.Core.DAO.Administration
 
 		public Location Get(DBSession session, string name)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			return Get(session, "Location.GetByName", arrayList);
+			return Get(session, "Location.GetByName", parameters);
 		}
 
 		/// <summary>
@@ -74,11 +74,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>LocationCollection</returns>
 		public LocationCollection FindByName(DBSession session, string locationName)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("locationName", locationName, NHibernate.NHibernateUtil.String);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			return new LocationCollection(Find(session, "Location.FindByName", arrayList));
+			return new LocationCollection(Find(session, "Location.FindByName", parameters));
 		}
 
 		public LocationCollection RemoveDuplicates(LocationCollection collection)

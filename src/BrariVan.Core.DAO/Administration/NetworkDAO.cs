@@ -58,11 +58,11 @@ namespace BrariVan.Core.DAO.Administration
 
 		public Network Get(DBSession session, string name)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			return Get(session, "Network.GetByName", arrayList);
+			return Get(session, "Network.GetByName", parameters);
 		}
 
 		/// <summary>
@@ -73,11 +73,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>NetworkCollection</returns>
 		public NetworkCollection FindByName(DBSession session, string networkName)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("networkName", networkName, NHibernate.NHibernateUtil.String);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			return new NetworkCollection(Find(session, "Network.FindByName", arrayList));
+			return new NetworkCollection(Find(session, "Network.FindByName", parameters));
 		}
 
 		public NetworkCollection RemoveDuplicates(NetworkCollection collection)

@@ -61,26 +61,26 @@ namespace BrariVan.Core.DAO.Administration
 
 		public Policy GetDefault(DBSession session)
 		{
-			var arrayList = new ArrayList();
-			return Get(session, "Policy.GetDefault", arrayList);
+			var parameters = new ArrayList();
+			return Get(session, "Policy.GetDefault", parameters);
 		}
 
 		public Policy GetById(DBSession session, int id)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("id", id);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			return Get(session, "Policy.GetById", arrayList);
+			return Get(session, "Policy.GetById", parameters);
 		}
 
 		public Policy Get(DBSession session, string name)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			return Get(session, "Policy.GetByName", arrayList);
+			return Get(session, "Policy.GetByName", parameters);
 		}
 
 		/// <summary>
@@ -90,8 +90,8 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>PolicyCollection</returns>
 		public PolicyCollection GetAllPublic(DBSession session)
 		{
-			var arrayList = new ArrayList();
-			return new PolicyCollection(Find(session, "Policy.GetAllPublic", arrayList));
+			var parameters = new ArrayList();
+			return new PolicyCollection(Find(session, "Policy.GetAllPublic", parameters));
 		}
 
 		/// <summary>
@@ -102,17 +102,17 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>PolicyCollection</returns>
 		public PolicyCollection GetPoliciesByName(DBSession session, string name)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			return new PolicyCollection(Find(session, "Policy.GetPoliciesByName", arrayList));
+			return new PolicyCollection(Find(session, "Policy.GetPoliciesByName", parameters));
 		}
 
 		public PolicyInfo GetDefaultInfo(DBSession session)
 		{
-			var arrayList = new ArrayList();
-			var result = Find(session, "PolicyInfo.GetDefault", arrayList);
+			var parameters = new ArrayList();
+			var result = Find(session, "PolicyInfo.GetDefault", parameters);
 
 			if (result.Count == 0)
 			{
@@ -129,11 +129,11 @@ namespace BrariVan.Core.DAO.Administration
 
 		public PolicyInfo GetInfo(DBSession session, string name)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			var result = Find(session, "PolicyInfo.GetByName", arrayList);
+			var result = Find(session, "PolicyInfo.GetByName", parameters);
 
 			if (result.Count == 0)
 			{
@@ -155,8 +155,8 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>PolicyInfoCollection</returns>
 		public PolicyInfoCollection GetAllPublicInfos(DBSession session)
 		{
-			var arrayList = new ArrayList();
-			return new PolicyInfoCollection(Find(session, "PolicyInfo.GetAllPublic", arrayList));
+			var parameters = new ArrayList();
+			return new PolicyInfoCollection(Find(session, "PolicyInfo.GetAllPublic", parameters));
 		}
 
 		/// <summary>
@@ -167,11 +167,11 @@ namespace BrariVan.Core.DAO.Administration
 		/// <returns>PolicyInfoCollection</returns>
 		public PolicyInfoCollection GetPolicyInfosByName(DBSession session, string name)
 		{
-			var arrayList = new ArrayList();
+			var parameters = new ArrayList();
 			var parameter = new NamedParameter("name", name, NHibernate.NHibernateUtil.String);
-			arrayList.Add(parameter);
+			parameters.Add(parameter);
 
-			return new PolicyInfoCollection(Find(session, "PolicyInfo.GetPoliciesByName", arrayList));
+			return new PolicyInfoCollection(Find(session, "PolicyInfo.GetPoliciesByName", parameters));
 		}
 
 		public PolicyCollection RemoveDuplicates(PolicyCollection collection)
