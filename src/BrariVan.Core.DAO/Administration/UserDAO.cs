@@ -54,9 +54,9 @@ namespace BrariVan.Core.DAO.Administration
             }
 
             UserInfo objectToReturn;
-            using (DataAccess.DataAccess dataAcess = DataAccessFactory.GetInstance())
+            using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
             {
-                objectToReturn = (UserInfo)dataAcess.RetrieveObject(
+                objectToReturn = (UserInfo)dataAccess.RetrieveObject(
                     session, typeof(UserInfo), id);
             }
             return objectToReturn;
@@ -78,10 +78,10 @@ namespace BrariVan.Core.DAO.Administration
 		public UserInfoCollection GetAllInfos(DBSession session)
 		{
 			UserInfoCollection objectToReturn;
-			using (DataAccess.DataAccess dataAcess = DataAccessFactory.GetInstance())
+			using (DataAccess.DataAccess dataAccess = DataAccessFactory.GetInstance())
 			{
 				objectToReturn = new UserInfoCollection(
-			   dataAcess.RetrieveObjects(session, typeof(UserInfo)));
+			   dataAccess.RetrieveObjects(session, typeof(UserInfo)));
 			}
 			return objectToReturn;
 		}
