@@ -66,9 +66,9 @@ namespace BrariVan.Core.DAO.Administration
         /// Returns BrariVan.Core.BOM.Administration.UserCollection of all
         /// BrariVan.Core.BOM.Administration.User in database.
         /// </summary>
-        public new UserCollection GetAll(DBSession session)
+        public UserCollection GetAll(DBSession session)
         {
-            return new UserCollection(base.Retrieve(session, (IList)null));
+            return new UserCollection(base.Retrieve(session, null));
         }
 
         /// <summary>
