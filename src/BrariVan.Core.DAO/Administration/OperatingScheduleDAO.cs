@@ -38,9 +38,7 @@ namespace BrariVan.Core.DAO.Administration
         {
             ArrayList parameters = new ArrayList();
 
-            OperatingSchedule operatingSchedule = Get(session, "OperatingSchedule.GetMasterSchedule", parameters);
-
-            return operatingSchedule;
+            return Get(session, "OperatingSchedule.GetMasterSchedule", parameters);
         }
 
         public OperatingScheduleCollection RemoveDuplicates(OperatingScheduleCollection collection)

@@ -102,8 +102,7 @@ namespace BrariVan.Core.DAO.Administration
 			if(results.Count > 1)
 				throw new MultipleObjectsFoundException(DataAccessErrorCode.ExpectedSingleReturnedObjectError, results.Count);
 			
-			TechnicianInfo technicianInfo = (TechnicianInfo)results[0];
-			return technicianInfo;
+			return (TechnicianInfo)results[0];
 		}
 
 		public Technician GetByName(DBSession session, string name)
