@@ -25,7 +25,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     //= METHODS ==================
     public AssociatedFile Convert(DBSession session, AssociatedFileInfo info)
     {
-      return (AssociatedFile)this.Retrieve(session, info.Id);
+      return this.Retrieve(session, info.Id);
     }
     public AssociatedFileInfo RetrieveInfo(DBSession session, object id)
     {

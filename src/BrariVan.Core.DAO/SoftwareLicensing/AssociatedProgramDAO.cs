@@ -25,7 +25,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     //= METHODS ==================
     public AssociatedProgram Convert(DBSession session, AssociatedProgramInfo info)
     {
-      return (AssociatedProgram)this.Retrieve(session, info.Id);
+      return this.Retrieve(session, info.Id);
     }
     public AssociatedProgramInfo RetrieveInfo(DBSession session, object id)
     {

@@ -25,7 +25,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     //= METHODS ==================
     public ProductReceiveRule Convert(DBSession session, ProductReceiveRuleInfo info)
     {
-      return (ProductReceiveRule)this.Retrieve(session, info.Id);
+      return this.Retrieve(session, info.Id);
     }
     public ProductReceiveRuleInfo RetrieveInfo(DBSession session, object id)
     {
