@@ -136,7 +136,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
 			AssociatedAssetCollection tempCollection=new AssociatedAssetCollection();
 			foreach(AssociatedAsset t in set)
 			{
-				tempCollection.Add((AssociatedAsset)t);
+				tempCollection.Add(t);
 			}
 			return tempCollection;
 		}
@@ -148,7 +148,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
 			AssociatedAssetInfoCollection tempCollection=new AssociatedAssetInfoCollection();
 			foreach(AssociatedAssetInfo t in set)
 			{
-				tempCollection.Add((AssociatedAssetInfo)t);
+				tempCollection.Add(t);
 			}
 			return tempCollection;
 		}
