@@ -69,8 +69,8 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
 
         IList currResults = this.Find(session, "AssociatedProgram.FindProgramsFromIdsThatAreAlreadyAssociated", parameters);
 
-        foreach(AssociatedProgram assetFile in currResults)
-          results.Add(assetFile);
+        foreach(AssociatedProgram program in currResults)
+          results.Add(program);
 
         curIndex += count;
       }
@@ -79,8 +79,8 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     public SoftwareTitleCollection FindTitles(DBSession session, int programId)
     {
       ArrayList parameters = new ArrayList();
-      NamedParameter fileIdParam = new NamedParameter("programId", programId);
-      parameters.Add(fileIdParam);
+      NamedParameter programIdParam = new NamedParameter("programId", programId);
+      parameters.Add(programIdParam);
       return new SoftwareTitleCollection(this.Find(session, "AssociatedProgram.FindTitlesForFileId", parameters));
     }
     public AssociatedProgramCollection RemoveDuplicates(AssociatedProgramCollection collection)

@@ -87,8 +87,8 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     public IList FindTitles(DBSession session, int productId)
     {
       ArrayList parameters = new ArrayList();
-      NamedParameter fileIdParam = new NamedParameter("productId", productId);
-      parameters.Add(fileIdParam);
+      NamedParameter productIdParam = new NamedParameter("productId", productId);
+      parameters.Add(productIdParam);
       return this.Find(session, "ProductReceiveRule.FindTitlesForProductId", parameters);
     }
     public ProductReceiveRuleCollection RemoveDuplicates(ProductReceiveRuleCollection collection)
