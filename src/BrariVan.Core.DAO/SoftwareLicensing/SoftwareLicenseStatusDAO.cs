@@ -146,9 +146,9 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
         {
             Iesi.Collections.HashedSet set = new Iesi.Collections.HashedSet(collection);
             SoftwareLicenseStatusCollection result = new SoftwareLicenseStatusCollection();
-            foreach (SoftwareLicenseStatus type in set)
+            foreach (SoftwareLicenseStatus status in set)
             {
-                result.Add(type);
+                result.Add(status);
             }
             return result;
         }

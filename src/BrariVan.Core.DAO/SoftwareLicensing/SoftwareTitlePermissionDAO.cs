@@ -103,9 +103,9 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
         {
              Iesi.Collections.HashedSet set = new Iesi.Collections.HashedSet(collection);
              SoftwareTitlePermissionCollection result = new SoftwareTitlePermissionCollection();
-             foreach (SoftwareTitlePermission title in set)
+             foreach (SoftwareTitlePermission permission in set)
              {
-                 result.Add(title);
+                 result.Add(permission);
              }
              return result;
          }
