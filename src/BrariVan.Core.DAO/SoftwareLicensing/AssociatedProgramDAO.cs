@@ -81,7 +81,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
       ArrayList parameters = new ArrayList();
       NamedParameter programIdParam = new NamedParameter("programId", programId);
       parameters.Add(programIdParam);
-      return new SoftwareTitleCollection(this.Find(session, "AssociatedProgram.FindTitlesForFileId", parameters));
+      return new SoftwareTitleCollection(this.Find(session, "AssociatedProgram.FindTitlesForProgramId", parameters));
     }
     public AssociatedProgramCollection RemoveDuplicates(AssociatedProgramCollection collection)
     {
