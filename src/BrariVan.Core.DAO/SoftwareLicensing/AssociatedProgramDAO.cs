@@ -25,7 +25,7 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     //= METHODS ==================
     public AssociatedProgram Convert(DBSession session, AssociatedProgramInfo info)
     {
-      return (AssociatedProgram)this.Retrieve(session, info.Id);
+      return this.Retrieve(session, info.Id);
     }
     public AssociatedProgramInfo RetrieveInfo(DBSession session, object id)
     {
@@ -69,8 +69,8 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
 
         IList currResults = this.Find(session, "AssociatedProgram.FindProgramsFromIdsThatAreAlreadyAssociated", parameters);
 
-        foreach(AssociatedProgram assetFile in currResults)
-          results.Add(assetFile);
+        foreach(AssociatedProgram program in currResults)
+          results.Add(program);
 
         curIndex += count;
       }
@@ -79,9 +79,9 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     public SoftwareTitleCollection FindTitles(DBSession session, int programId)
     {
       ArrayList parameters = new ArrayList();
-      NamedParameter fileIdParam = new NamedParameter("programId", programId);
-      parameters.Add(fileIdParam);
-      return new SoftwareTitleCollection(this.Find(session, "AssociatedProgram.FindTitlesForFileId", parameters));
+      NamedParameter programIdParam = new NamedParameter("programId", programId);
+      parameters.Add(programIdParam);
+      return new SoftwareTitleCollection(this.Find(session, "AssociatedProgram.FindTitlesForProgramId", parameters));
     }
     public AssociatedProgramCollection RemoveDuplicates(AssociatedProgramCollection collection)
     {
