@@ -69,8 +69,8 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
 
         IList currResults = this.Find(session, "AssociatedFile.FindFilesFromIdsThatAreAlreadyAssociated", parameters);
 
-        foreach(AssociatedFile assetFile in currResults)
-          results.Add(assetFile);
+        foreach(AssociatedFile af in currResults)
+          results.Add(af);
 
         curIndex += count;
       }

@@ -87,9 +87,9 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     {
       HashedSet set = new HashedSet(collection);
       AssociatedProgramCollection results = new AssociatedProgramCollection();
-      foreach(AssociatedProgram af in set)
+      foreach(AssociatedProgram ap in set)
       {
-        results.Add(af);
+        results.Add(ap);
       }
       return results;
     }
@@ -97,9 +97,9 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     {
       HashedSet set = new HashedSet(collection);
       AssociatedProgramInfoCollection results = new AssociatedProgramInfoCollection();
-      foreach (AssociatedProgramInfo af in set)
+      foreach (AssociatedProgramInfo ap in set)
       {
-        results.Add(af);
+        results.Add(ap);
       }
       return results;
     }

@@ -95,9 +95,9 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     {
       HashedSet set = new HashedSet(collection);
       ProductReceiveRuleCollection results = new ProductReceiveRuleCollection();
-      foreach(ProductReceiveRule af in set)
+      foreach(ProductReceiveRule prr in set)
       {
-        results.Add(af);
+        results.Add(prr);
       }
       return results;
     }
@@ -105,9 +105,9 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
     {
       HashedSet set = new HashedSet(collection);
       ProductReceiveRuleInfoCollection results = new ProductReceiveRuleInfoCollection();
-      foreach (ProductReceiveRuleInfo af in set)
+      foreach (ProductReceiveRuleInfo prr in set)
       {
-        results.Add(af);
+        results.Add(prr);
       }
       return results;
     }
