@@ -83,10 +83,10 @@ namespace BrariVan.Core.DAO.Inventory
             return Get(session, "ProductType.GetByName", parms);
         }
 
-        public ProductTypeInfoCollection FindByName(DBSession session, string productName)
+        public ProductTypeInfoCollection FindByName(DBSession session, string productTypeName)
         {
             ArrayList parms = new ArrayList();
-            NamedParameter p1 = new NamedParameter("productName", productName, NHibernateUtil.String);
+            NamedParameter p1 = new NamedParameter("productName", productTypeName, NHibernateUtil.String);
             parms.Add(p1);
             return new ProductTypeInfoCollection(Find(session, "ProductType.FindByName", parms));
         }
