@@ -71,8 +71,8 @@ namespace BrariVan.Core.DAO.Inventory
         public int GetAuditCount(DBSession session, int AssetId)
         {
             ArrayList parameters = new ArrayList();
-            NamedParameter assetId = new NamedParameter("AssetId", AssetId);
-            parameters.Add(assetId);
+            NamedParameter assetIdParam = new NamedParameter("AssetId", AssetId);
+            parameters.Add(assetIdParam);
             IList list = base.Find(session, "Audit.GetAuditCount", parameters);
             return System.Convert.ToInt32(list[0]);
         }
