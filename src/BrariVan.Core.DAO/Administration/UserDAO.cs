@@ -142,9 +142,9 @@ namespace BrariVan.Core.DAO.Administration
         public UserCollection FindByEmailAddress(DBSession session, string emailAddress)
         {
             ArrayList parameters = new ArrayList();
-            NamedParameter nameNamedParameter = new NamedParameter("emailAddress",
+            NamedParameter emailAddressNamedParameter = new NamedParameter("emailAddress",
                 emailAddress, NHibernate.NHibernateUtil.String);
-            parameters.Add(nameNamedParameter);
+            parameters.Add(emailAddressNamedParameter);
 
             return new UserCollection(this.Find(session, "User.FindByEmailAddress", parameters));
         }
@@ -187,9 +187,9 @@ namespace BrariVan.Core.DAO.Administration
         public User GetByLogin(DBSession session, string login)
         {
             ArrayList parameters = new ArrayList();
-            NamedParameter nameNamedParameter = new NamedParameter("login", 
+            NamedParameter loginNamedParameter = new NamedParameter("login", 
                 login, NHibernate.NHibernateUtil.String);
-            parameters.Add(nameNamedParameter);
+            parameters.Add(loginNamedParameter);
 
             return this.Get(session, "User.GetByLogin", parameters);
         }
@@ -201,9 +201,9 @@ namespace BrariVan.Core.DAO.Administration
         public UserCollection GetByDepartment(DBSession session, string department)
         {
             ArrayList parameters = new ArrayList();
-            NamedParameter nameNamedParameter = new NamedParameter("department",
+            NamedParameter departmentNamedParameter = new NamedParameter("department",
                 department, NHibernate.NHibernateUtil.String);
-            parameters.Add(nameNamedParameter);
+            parameters.Add(departmentNamedParameter);
 
             return new UserCollection(this.Find(session, "User.GetByDepartment", parameters));
         }
@@ -221,9 +221,9 @@ namespace BrariVan.Core.DAO.Administration
         public UserCollection FindByDomainUser(DBSession session, string domainuser)
         {
             ArrayList parameters = new ArrayList();
-            NamedParameter nameNamedParameter = new NamedParameter("domainuser",
+            NamedParameter domainUserNamedParameter = new NamedParameter("domainuser",
                 domainuser, NHibernate.NHibernateUtil.String);
-            parameters.Add(nameNamedParameter);
+            parameters.Add(domainUserNamedParameter);
 
             return new UserCollection(this.Find(session, "User.FindByDomainUser", parameters));
         }
@@ -231,9 +231,9 @@ namespace BrariVan.Core.DAO.Administration
         public UserCollection GetAllByLogin(DBSession session, string login)
         {
             ArrayList parameters = new ArrayList();
-            NamedParameter nameNamedParameter = new NamedParameter("login",
+            NamedParameter loginNamedParameter = new NamedParameter("login",
                 login, NHibernate.NHibernateUtil.String);
-            parameters.Add(nameNamedParameter);
+            parameters.Add(loginNamedParameter);
             return new UserCollection(this.Find(session, "User.GetAllByLogin", parameters));
         }
 
@@ -244,9 +244,9 @@ namespace BrariVan.Core.DAO.Administration
         public User GetByDomainUser(DBSession session, string domainUser)
         {
             ArrayList parameters = new ArrayList();
-            NamedParameter nameNamedParameter = new NamedParameter("domainUser", 
+            NamedParameter domainUserNamedParameter = new NamedParameter("domainUser", 
                 domainUser, NHibernate.NHibernateUtil.String);
-            parameters.Add(nameNamedParameter);
+            parameters.Add(domainUserNamedParameter);
             return this.Get(session, "User.GetByDomainUser", parameters);
         }
 
@@ -257,9 +257,9 @@ namespace BrariVan.Core.DAO.Administration
         public UserCollection FindBySID(DBSession session, string sid)
         {
             ArrayList parameters = new ArrayList();
-            NamedParameter nameNamedParameter = new NamedParameter("sid",
+            NamedParameter sidNamedParameter = new NamedParameter("sid",
                 sid, NHibernate.NHibernateUtil.String);
-            parameters.Add(nameNamedParameter);
+            parameters.Add(sidNamedParameter);
 
             return new UserCollection(this.Find(session, "User.FindBySID", parameters));
         }
