@@ -72,9 +72,9 @@ namespace BrariVan.Core.DAO.Administration
 		{
 			var set = new HashedSet(collection);
 			var result = new LicenseTypeCollection();
-			foreach (LicenseType department in set)
+			foreach (LicenseType licenseType in set)
 			{
-				result.Add(department);
+				result.Add(licenseType);
 			}
 			return result;
 		}
@@ -83,9 +83,9 @@ namespace BrariVan.Core.DAO.Administration
 		{
 			var set = new HashedSet(collection);
 			var result = new LicenseTypeInfoCollection();
-			foreach (LicenseTypeInfo department in set)
+			foreach (LicenseTypeInfo licenseTypeInfo in set)
 			{
-				result.Add(department);
+				result.Add(licenseTypeInfo);
 			}
 			return result;
 		}
