@@ -67,7 +67,7 @@ namespace BrariVan.Core.DAO.SystemLog
             NamedParameter contextParam = new NamedParameter("context", context);
             parms.Add(contextParam);
 
-            return new SystemLogMessageCollection(base.Find(session, "Message.FindByContext", parms));
+            return new SystemLogMessageCollection(base.Find(session, "SystemLogMessage.FindByContext", parms));
         }
 
     /// <summary>
@@ -86,7 +86,7 @@ namespace BrariVan.Core.DAO.SystemLog
             NamedParameter eventTypeParam = new NamedParameter("eventType", eventType);
             parms.Add(eventTypeParam);
 
-            return new SystemLogMessageCollection(base.Find(session, "Message.FindByContextAndEventType", parms));
+            return new SystemLogMessageCollection(base.Find(session, "SystemLogMessage.FindByContextAndEventType", parms));
         }
 
         /// <summary>
