@@ -69,8 +69,8 @@ namespace BrariVan.Core.DAO.SoftwareLicensing
 
         IList currResults = this.Find(session, "AssociatedProgram.FindProgramsFromIdsThatAreAlreadyAssociated", parameters);
 
-        foreach(AssociatedProgram program in currResults)
-          results.Add(program);
+        foreach(AssociatedProgram ap in currResults)
+          results.Add(ap);
 
         curIndex += count;
       }
