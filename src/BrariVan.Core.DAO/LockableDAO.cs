@@ -213,11 +213,11 @@ namespace BrariVan.Core.DAO
                 string idClause = " = " + id + " ";
 
                 // check for self see if self is already locked
-                string checkForSelfLockSQL = string.Format(this.checkForSelfLockSQL, mappedClass.IdentifierProperty.Columns[0], mappedClass.TableName, idClause);
+                string checkForSelfLockQuery = string.Format(this.checkForSelfLockSQL, mappedClass.IdentifierProperty.Columns[0], mappedClass.TableName, idClause);
 
                 try
                 {
-                    if (dataAccess.ExecuteSQLQueryAsCollection(session, checkForSelfLockSQL).Count > 0)
+                    if (dataAccess.ExecuteSQLQueryAsCollection(session, checkForSelfLockQuery).Count > 0)
                     {
                         lockedBySelfLocal = true;
                         lockSucceeded = true;
@@ -235,14 +235,14 @@ namespace BrariVan.Core.DAO
                 if (lockedBySelfLocal == false)
                 {
                     // attempt to lock
-                    string lockingSQL = string.Format(this.lockingSQL, mappedClass.TableName, mappedClass.IdentifierProperty.Columns[0], idClause);
-                    string couldNotLockSQL = string.Format(this.couldNotLockSQL, mappedClass.IdentifierProperty.Columns[0], mappedClass.TableName, idClause);
+                    string lockingQuery = string.Format(this.lockingSQL, mappedClass.TableName, mappedClass.IdentifierProperty.Columns[0], idClause);
+                    string couldNotLockQuery = string.Format(this.couldNotLockSQL, mappedClass.IdentifierProperty.Columns[0], mappedClass.TableName, idClause);
 
                     try
                     {
                         try
                         {
-                            dataAccess.ExecuteSQLQuery(session, lockingSQL);
+                            dataAccess.ExecuteSQLQuery(session, lockingQuery);
                         }
                         catch (Exception ex)
                         {
@@ -263,7 +263,7 @@ namespace BrariVan.Core.DAO
                     try
                     {
                         var couldNotLockResult = dataAccess.ExecuteSQLQueryAsCollection(
-                            session, couldNotLockSQL);
+                            session, couldNotLockQuery);
 
                         // If the SQL did not find any leftover records, if must mean the lock
                         // succeeded and this session holds the lock now. 
