@@ -56,11 +56,11 @@ namespace BrariVan.Core.DAO.HelpDesk
             IdCollection uniqueIds = ids.GetUniqueValues();
             WorkOrderNoteCollection collection = new WorkOrderNoteCollection();
             int index = 0;
-            int length = DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize;
+            int batchSize = DataAccess.DataAccess.ConfigurationManager.General.SQLInClauseBatchSize;
 
             while (index < uniqueIds.Count)
             {
-                int size = Math.Min(length, uniqueIds.Count - index);
+                int size = Math.Min(batchSize, uniqueIds.Count - index);
                 List<int> subList = uniqueIds.GetRange(index, size);
                 param.Value = subList;
 
