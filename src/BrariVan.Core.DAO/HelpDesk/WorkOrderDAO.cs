@@ -147,8 +147,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		public WorkOrderInfoCollection GetInfos(DBSession session, IdCollection ids)
 		{
 			ArrayList parameters = new ArrayList();
-			NamedParameter idParam = new NamedParameter("ids", ids);
-			parameters.Add(idParam);
+			NamedParameter idsParam = new NamedParameter("ids", ids);
+			parameters.Add(idsParam);
 
 			IdCollection uniqueIds = ids.GetUniqueValues();
 			WorkOrderInfoCollection infos = new WorkOrderInfoCollection();
@@ -158,7 +158,7 @@ namespace BrariVan.Core.DAO.HelpDesk
 			{
 				int thisBatchSize = Math.Min(batchSize, uniqueIds.Count - startIndex);
 				List<int> batchIds = uniqueIds.GetRange(startIndex, thisBatchSize);
-				idParam.Value = batchIds;
+				idsParam.Value = batchIds;
 				IList rows = Find(session, "WorkOrder.GetInfosForIds", parameters);
 				foreach (WorkOrderInfo info in rows)
 				{
@@ -353,8 +353,8 @@ namespace BrariVan.Core.DAO.HelpDesk
 		public WorkOrderCollection Find(DBSession session, IdCollection ids)
 		{
 			ArrayList parameters = new ArrayList();
-			NamedParameter idParam = new NamedParameter("ids", ids);
-			parameters.Add(idParam);
+			NamedParameter idsParam = new NamedParameter("ids", ids);
+			parameters.Add(idsParam);
 
 			IdCollection uniqueIds = ids.GetUniqueValues();
 			WorkOrderCollection returns = new WorkOrderCollection();
@@ -364,7 +364,7 @@ namespace BrariVan.Core.DAO.HelpDesk
 			{
 				int thisBatchSize = Math.Min(batchSize, uniqueIds.Count - startIndex);
 				List<int> batchIds = uniqueIds.GetRange(startIndex, thisBatchSize);
-				idParam.Value = batchIds;
+				idsParam.Value = batchIds;
 				IList rows = Find(session, "WorkOrder.FindByIds", parameters);
 				foreach (WorkOrder workOrder in rows)
 				{
