@@ -117,8 +117,8 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             ArrayList parameters = new ArrayList();
             
-            BrariVan_DataAccess.NamedParameter param1 = new BrariVan_DataAccess.NamedParameter("userId", userId);
-            parameters.Add(param1);
+            BrariVan_DataAccess.NamedParameter userIdParameter = new BrariVan_DataAccess.NamedParameter("userId", userId);
+            parameters.Add(userIdParameter);
 
             IList iList = Find(session, "ChangeReviewer.GetPolicyCountForUser", parameters);
 

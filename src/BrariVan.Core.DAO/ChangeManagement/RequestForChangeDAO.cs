@@ -59,8 +59,8 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             ArrayList parameters = new ArrayList();
 
-            BrariVan_DataAccess.NamedParameter param1 = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
-            parameters.Add(param1);
+            BrariVan_DataAccess.NamedParameter workOrderIdParameter = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
+            parameters.Add(workOrderIdParameter);
 
             IList iList = this.Find(session, "RequestForChange.GetRequestForChangeCount", parameters);
 
@@ -77,8 +77,8 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             ArrayList parameters = new ArrayList();
 
-            BrariVan_DataAccess.NamedParameter param1 = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
-            parameters.Add(param1);
+            BrariVan_DataAccess.NamedParameter workOrderIdParameter = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
+            parameters.Add(workOrderIdParameter);
 
             return this.Get(session, "RequestForChange.GetByWorkOrderId", parameters);
         }
@@ -93,8 +93,8 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             ArrayList parameters = new ArrayList();
 
-            BrariVan_DataAccess.NamedParameter param1 = new BrariVan_DataAccess.NamedParameter("ids", ids);
-            parameters.Add(param1);
+            BrariVan_DataAccess.NamedParameter idsParameter = new BrariVan_DataAccess.NamedParameter("ids", ids);
+            parameters.Add(idsParameter);
 
             return this.Find(session, "WorkOrder.FindRequestForChangesByWorkOrderIdList", parameters);
         }
@@ -121,8 +121,8 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             ArrayList parameters = new ArrayList();
 
-            BrariVan_DataAccess.NamedParameter param1 = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
-            parameters.Add(param1);
+            BrariVan_DataAccess.NamedParameter workOrderIdParameter = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
+            parameters.Add(workOrderIdParameter);
 
             IList iList = this.Find(session, "RequestForChange.GetPendingRequestForChangeCount", parameters);
 
