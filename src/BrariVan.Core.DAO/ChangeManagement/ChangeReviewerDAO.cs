@@ -120,9 +120,9 @@ namespace BrariVan.Core.DAO.ChangeManagement
             BrariVan_DataAccess.NamedParameter userIdParameter = new BrariVan_DataAccess.NamedParameter("userId", userId);
             parameters.Add(userIdParameter);
 
-            IList iList = Find(session, "ChangeReviewer.GetPolicyCountForUser", parameters);
+            IList counts = Find(session, "ChangeReviewer.GetPolicyCountForUser", parameters);
 
-            return System.Convert.ToInt32(iList[0]);
+            return System.Convert.ToInt32(counts[0]);
         }
         
         /// <summary>

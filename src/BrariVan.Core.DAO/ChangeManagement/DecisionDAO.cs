@@ -64,9 +64,9 @@ namespace BrariVan.Core.DAO.ChangeManagement
             BrariVan_DataAccess.NamedParameter userIdParameter = new BrariVan_DataAccess.NamedParameter("userId", userId);
             parameters.Add(userIdParameter);
 
-            IList iList = Find(session, "Decision.GetViewableDecisionCountForReviewer", parameters);
+            IList counts = Find(session, "Decision.GetViewableDecisionCountForReviewer", parameters);
 
-            return Convert.ToInt32(iList[0]);
+            return Convert.ToInt32(counts[0]);
         }
         
         /// <summary>

@@ -62,9 +62,9 @@ namespace BrariVan.Core.DAO.ChangeManagement
             BrariVan_DataAccess.NamedParameter workOrderIdParameter = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
             parameters.Add(workOrderIdParameter);
 
-            IList iList = this.Find(session, "RequestForChange.GetRequestForChangeCount", parameters);
+            IList counts = this.Find(session, "RequestForChange.GetRequestForChangeCount", parameters);
 
-            return Convert.ToInt32(iList[0]);
+            return Convert.ToInt32(counts[0]);
         }
 
         /// <summary>
@@ -124,9 +124,9 @@ namespace BrariVan.Core.DAO.ChangeManagement
             BrariVan_DataAccess.NamedParameter workOrderIdParameter = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
             parameters.Add(workOrderIdParameter);
 
-            IList iList = this.Find(session, "RequestForChange.GetPendingRequestForChangeCount", parameters);
+            IList counts = this.Find(session, "RequestForChange.GetPendingRequestForChangeCount", parameters);
 
-            return Convert.ToInt32(iList[0]);
+            return Convert.ToInt32(counts[0]);
         }
 
         /// <summary>
