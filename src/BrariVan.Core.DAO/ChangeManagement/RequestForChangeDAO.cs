@@ -108,7 +108,7 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             System.Collections.ArrayList parameters = new System.Collections.ArrayList();
 
-            return new BrariVan_BOM_ChangeManagement.RequestForChangeCollection(this.Find(session, "RequestForChangeState.FindMonitoringCandidates", parameters));
+            return new BrariVan_BOM_ChangeManagement.RequestForChangeCollection(this.Find(session, "RequestForChange.FindMonitoringCandidates", parameters));
         }
 
         /// <summary>
