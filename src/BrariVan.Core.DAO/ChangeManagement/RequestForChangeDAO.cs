@@ -59,12 +59,12 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             ArrayList parameters = new ArrayList();
 
-            BrariVan_DataAccess.NamedParameter param1 = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
-            parameters.Add(param1);
+            BrariVan_DataAccess.NamedParameter workOrderIdParameter = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
+            parameters.Add(workOrderIdParameter);
 
-            IList iList = this.Find(session, "RequestForChange.GetRequestForChangeCount", parameters);
+            IList counts = this.Find(session, "RequestForChange.GetRequestForChangeCount", parameters);
 
-            return Convert.ToInt32(iList[0]);
+            return Convert.ToInt32(counts[0]);
         }
 
         /// <summary>
@@ -77,8 +77,8 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             ArrayList parameters = new ArrayList();
 
-            BrariVan_DataAccess.NamedParameter param1 = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
-            parameters.Add(param1);
+            BrariVan_DataAccess.NamedParameter workOrderIdParameter = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
+            parameters.Add(workOrderIdParameter);
 
             return this.Get(session, "RequestForChange.GetByWorkOrderId", parameters);
         }
@@ -93,8 +93,8 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             ArrayList parameters = new ArrayList();
 
-            BrariVan_DataAccess.NamedParameter param1 = new BrariVan_DataAccess.NamedParameter("ids", ids);
-            parameters.Add(param1);
+            BrariVan_DataAccess.NamedParameter idsParameter = new BrariVan_DataAccess.NamedParameter("ids", ids);
+            parameters.Add(idsParameter);
 
             return this.Find(session, "WorkOrder.FindRequestForChangesByWorkOrderIdList", parameters);
         }
@@ -108,7 +108,7 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             System.Collections.ArrayList parameters = new System.Collections.ArrayList();
 
-            return new BrariVan_BOM_ChangeManagement.RequestForChangeCollection(this.Find(session, "RequestForChangeState.FindMonitoringCandidates", parameters));
+            return new BrariVan_BOM_ChangeManagement.RequestForChangeCollection(this.Find(session, "RequestForChange.FindMonitoringCandidates", parameters));
         }
 
         /// <summary>
@@ -121,12 +121,12 @@ namespace BrariVan.Core.DAO.ChangeManagement
         {
             ArrayList parameters = new ArrayList();
 
-            BrariVan_DataAccess.NamedParameter param1 = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
-            parameters.Add(param1);
+            BrariVan_DataAccess.NamedParameter workOrderIdParameter = new BrariVan_DataAccess.NamedParameter("workOrderId", workOrderId);
+            parameters.Add(workOrderIdParameter);
 
-            IList iList = this.Find(session, "RequestForChange.GetPendingRequestForChangeCount", parameters);
+            IList counts = this.Find(session, "RequestForChange.GetPendingRequestForChangeCount", parameters);
 
-            return Convert.ToInt32(iList[0]);
+            return Convert.ToInt32(counts[0]);
         }
 
         /// <summary>
